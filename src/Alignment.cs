@@ -1,0 +1,6 @@
+public enum Alignment
+{
+	Left,
+	Right,
+	Center
+}

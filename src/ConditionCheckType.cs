@@ -1,0 +1,5 @@
+public enum ConditionCheckType
+{
+	EQUALS,
+	NOTEQUALS
+}

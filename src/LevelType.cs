@@ -1,0 +1,8 @@
+public enum LevelType
+{
+	FREE,
+	PREMIUM,
+	DAILY,
+	SOCIAL,
+	PACK1
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class LinkButton : MonoBehaviour {
+
+    public string linkToOpen = string.Empty;
+
+    public void onClick() {
+        Application.OpenURL(linkToOpen);
+    }
+}

@@ -1,0 +1,7 @@
+public enum OperationType
+{
+	ADDITION,
+	SUBTRACT,
+	MULTIPLY,
+	DIVIDE
+}

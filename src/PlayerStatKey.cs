@@ -1,0 +1,7 @@
+public enum PlayerStatKey
+{
+	[StringValue ("playerMoves")]
+	PLAYER_MOVES,
+	[StringValue ("playerTime")]
+	PLAYER_TIME
+}

@@ -1,0 +1,27 @@
+public enum PopUp
+{
+	MenuPopUp,
+	StorePopUp,
+	GameWinPopUp,
+	GameLostPopUp,
+	BuyUndosPopUp,
+	ConfirmLikePopUp,
+	ConfirmSharePopUp,
+	PremiumLockedPopUp,
+	RatePopUp,
+	RulesPopUp,
+	OperatorsPopUp,
+	PointsHelpPopUp,
+	ConfirmTweetPopUp,
+	StatsPopUp,
+	OthersPopUp,
+	LanguagePopUp,
+	DivideRulePopUp,
+	IntroScreenPopUp,
+	PuzzleSolvePopUp,
+	BasicControlsPopUp,
+	TapRetryPopUp,
+	SocialIntroPopUp,
+	LevelInfoPopUp,
+	PlayButtonPopUp
+}

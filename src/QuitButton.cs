@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class QuitButton : MonoBehaviour {
+
+	void Awake() {
+		AndroidBackButtonListener.backButtonPressed += doAction;
+	}
+	public void onClick() {
+		doAction();
+	}
+	
+	private void doAction() {
+		if (MainCamera.getScreen().Equals(MainCameraScreen.MAINMENU) && PopUpRenderer.instance.popUps.Count == 0
+		    && !RatingHelper.instance.triggerCheckAndRender(true)) {
+			Application.Quit();
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TwitterProfilePicDisplay : MonoBehaviour
+{
+	public Image profilePic;
+	
+	void Start ()
+	{
+		TwitterManager.OnProfilePicLoaded += OnProfilePicLoaded;
+	}
+	
+	void OnProfilePicLoaded()
+	{
+		profilePic.sprite = TwitterManager.instance.profileSprite;
+	}
+}
