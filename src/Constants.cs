@@ -61,6 +61,7 @@ public class Constants {
 
     public static readonly int timeOut = 3;
     public static readonly int retryPenaltyThreshold = 3;
+    public static readonly int maxTimeForRefreshInSeconds = 30;
 
 
     public static readonly string PREFABPATH = "Prefabs/";

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Facebook;
 using GAMiniJSON;
 using System;
-using Assets.Code.Wlr;
 using Soomla.Profile;
 using Soomla;
 using SmartLocalization;

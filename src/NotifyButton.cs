@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using UnityEngine.Assertions;
 
 /**
  * This button is used to toggle notification preferences 

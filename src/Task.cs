@@ -1,0 +1,1 @@
+public delegate long Task(long currentNumber);

@@ -1,0 +1,8 @@
+public enum TouchDirection
+{
+	Up,
+	Down,
+	Left,
+	Right,
+	None
+}

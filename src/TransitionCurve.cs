@@ -1,0 +1,6 @@
+public enum TransitionCurve
+{
+	Smooth,
+	Easy,
+	Exponential
+}

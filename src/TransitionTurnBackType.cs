@@ -1,0 +1,6 @@
+public enum TransitionTurnBackType
+{
+	NONE,
+	WITHANIMATION,
+	WITHOUTANIMATION
+}

@@ -1,0 +1,9 @@
+public enum TransitionType
+{
+	COLOR,
+	SCALE,
+	POSITION,
+	ROTATION,
+	COUNTER,
+	TEXTREAD
+}
