@@ -40,8 +40,8 @@ public class AdManager : MonoBehaviour {
 
 	/// <summary>
 	/// Shows the first registered ad of this type that is ready and not showing. When none can,
-	/// the listeners hear of a failure from the last network asked (the first network when none
-	/// offers this type).
+	/// the listeners hear of a failure from the last network asked (or from the first AdNetwork when
+	/// none offers this type, as for Interstitial here).
 	/// </summary>
 	public void showAd(AdType type) {
 		AdNetwork asked = default(AdNetwork);

@@ -1,4 +1,4 @@
-// Part of the Facebook stand-in: a small in-memory Graph of the signed-in user. Objects live under
+// Plain stand-in, part of the Facebook SDK stand-in: a small in-memory Graph of the signed-in user. Objects live under
 // me/objects/TYPE, actions under me/ACTION (optionally me/ACTION/OBJECT_ID to list those on one
 // object). GET answers {"data":[...]} newest first, POST creates and answers {"id":"..."}.
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Part of the Google Play Games stand-in: what the Play Games servers would keep for the player
+// Plain stand-in, part of the Google Play Games stand-in: what the Play Games servers would keep for the player
 // (achievements, leaderboard scores, cloud-save slots), in a file under Engine.DataPath.
 using System.Collections.Generic;
 using System.IO;

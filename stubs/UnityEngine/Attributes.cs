@@ -1,4 +1,4 @@
-// Plain stand-in for Unity's script attributes (UnityEngine): no renderer/physics; only what the game's scripts use.
+// Plain stand-in for Unity's SelectionBase attribute and UnityException (UnityEngine): no renderer/physics; only what the game's scripts use.
 using System;
 
 namespace UnityEngine {

@@ -7,26 +7,26 @@ using System.Reflection;
 namespace UnityEngine {
 	// Calls the message methods (Awake, OnEnable, Start, Update, ...) of MonoBehaviours, private ones too.
 	static class Lifecycle {
-		static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-		static MethodInfo Find(Type type, string name) {
+		static MethodInfo Find(Type type, string name, int arity) {
 			lock (methods) {
-				if (methods.TryGetValue((type, name), out var m)) return m;
+				if (methods.TryGetValue((type, name, arity), out var m)) return m;
 				for (Type t = type; m == null && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 					foreach (var c in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (c.Name == name && !c.IsGenericMethod && c.GetParameters().Length <= 1) { m = c; break; }
-				return methods[(type, name)] = m;
+						if (c.Name == name && !c.IsGenericMethod && c.GetParameters().Length == arity) { m = c; break; }
+				return methods[(type, name, arity)] = m;
 			}
 		}
 
-		internal static bool Has(MonoBehaviour b, string name) { return Find(b.GetType(), name) != null; }
+		internal static bool Has(MonoBehaviour b, string name) { return Find(b.GetType(), name, 0) != null; }
 
 		internal static void Call(MonoBehaviour b, string name, object arg = null) {
-			var m = Find(b.GetType(), name);
+			var m = Find(b.GetType(), name, arg == null ? 0 : 1);
 			if (m == null) return;
 			object result;
 			try {
-				result = m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { arg });
+				result = m.Invoke(b, arg == null ? null : new[] { arg });
 			} catch (TargetInvocationException e) {
 				Debug.LogException(e.InnerException ?? e);
 				return;

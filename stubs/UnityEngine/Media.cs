@@ -20,14 +20,9 @@ namespace UnityEngine {
 		public Color color = Color.white;
 	}
 
-	public class AudioClip : Object { }
-
 	public class AudioSource : Behaviour {
-		public AudioClip clip;
-		public float volume = 1;
 		public float pitch = 1;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; }
 		public void PlayScheduled(double time) { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
 		public void Stop() { isPlaying = false; }

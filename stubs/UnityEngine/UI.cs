@@ -21,9 +21,7 @@ namespace UnityEngine.UI {
 	}
 
 	public class Image : MaskableGraphic {
-		public enum Type { Simple, Sliced, Tiled, Filled }
 		public Sprite sprite;
-		public Type type;
 		public float fillAmount = 1;
 	}
 
@@ -54,8 +52,6 @@ namespace UnityEngine.Events {
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 
 		public void AddListener(UnityAction call) { listeners.Add(call); }
-		public void RemoveListener(UnityAction call) { listeners.Remove(call); }
-		public void RemoveAllListeners() { listeners.Clear(); }
 
 		public void Invoke() {
 			foreach (var l in listeners.ToArray()) l();
