@@ -1,5 +1,6 @@
 // The host's part of Unity's prefab assets: the prefabs that Initializer pools, built in code and registered
 // under Constants.PREFABPATH + name, where ObjectPooler loads and clones them. No game logic lives here.
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -73,11 +74,11 @@ public static class Prefabs
 		message.levelCompletedText = message.GetComponent<Text>();
 
 		var stars = Kit.Go("Stars", pop).C<StarDisplay>();
-		stars.starSymbols = new System.Collections.Generic.List<GameObject>();
-		stars.starParticles = new System.Collections.Generic.List<UIParticleEmitter>();
+		stars.starSymbols = new List<GameObject>();
+		stars.starParticles = new List<UIParticleEmitter>();
 		for (int i = 1; i <= 3; i++)
 		{
-			stars.starSymbols.Add(Pic(stars.gameObject, "Star" + i).gameObject);
+			stars.starSymbols.Add(Label(stars.gameObject, "Star" + i, "★").gameObject);
 			stars.starParticles.Add(Sparkle(stars.gameObject, "Sparkle" + i));
 		}
 
@@ -90,11 +91,11 @@ public static class Prefabs
 		previous.previousButton = previous.GetComponent<Button>();
 		var next = Button<NextButton>(navigation);
 		next.nextButton = next.GetComponent<Button>();
-		next.lockImage = Pic(next.gameObject, "Lock").gameObject;
+		next.lockImage = Label(next.gameObject, "Lock", "Locked").gameObject;
 		next.starsParent = Pic(next.gameObject, "StarsToUnlock").gameObject;
 		next.starsText = Label(next.starsParent, "Count");
 		var nextPremium = Button<NextPremiumButton>(navigation);
-		nextPremium.lockImage = Pic(nextPremium.gameObject, "Lock").gameObject;
+		nextPremium.lockImage = Label(nextPremium.gameObject, "Lock", "Locked").gameObject;
 
 		Button<MenuRetryButton>(pop);
 		Button<QuitToLevelMenuButton>(pop).destroyPopUp = true;
@@ -197,10 +198,12 @@ public static class Prefabs
 		}
 	}
 
-	// The preview of the current level before it starts.
+	// The preview of the current level before it starts. Saved inactive, as is BonusLevelInfo: the pooled
+	// copies then wake when first shown, once there is a current level (and a PlayerLevelUIManager) to read.
 	static void LevelInfo()
 	{
 		var pop = PopUp(Constants.levelInfo);
+		pop.SetActive(false);
 		var color = pop.C<LevelInfoColor>();
 		color.background = Pic(pop, "Background");
 		color.originalColor = Color.white;
@@ -230,6 +233,7 @@ public static class Prefabs
 	static void BonusLevelInfo()
 	{
 		var pop = PopUp(Constants.bonusLevelInfo);
+		pop.SetActive(false);
 		var activator = pop.C<BonusButtonActivator>();
 		activator.playButton = Button<BonusPlayButton>(pop).gameObject;
 		activator.returnButton = Button<BonusLevelReturnButton>(pop).gameObject;
@@ -274,7 +278,6 @@ public static class Prefabs
 	static void NumberDisplayButton()
 	{
 		var number = Prefab(Constants.numberDisplayButton);
-		Pic(number, "Background");
 		number.C<NumberButton>().numberText = Label(number, "Number");
 	}
 
@@ -308,11 +311,11 @@ public static class Prefabs
 		return Prefab(name + Constants.popUpPostFix);
 	}
 
-	// A Button on a GameObject named as its script (unless named), its onClick calling the script's method.
-	static T Button<T>(GameObject parent, string name = null, string method = "onClick") where T : MonoBehaviour
+	// A Button on a GameObject named as its script (unless named), its onClick calling the script's onClick.
+	static T Button<T>(GameObject parent, string name = null) where T : MonoBehaviour
 	{
 		var go = Kit.Go(name ?? typeof(T).Name, parent, typeof(T));
-		go.Click(method);
+		go.Click("onClick");
 		return go.GetComponent<T>();
 	}
 
@@ -351,20 +354,20 @@ public static class Prefabs
 		hints.numberText = hints.GetComponent<Text>();
 	}
 
-	// SoundControlButton shows its volume level by two "switch" children.
+	// SoundControlButton shows its volume level (0 to 2) by two "switch" children.
 	static void Sound(GameObject pop)
 	{
 		var sound = Button<SoundControlButton>(pop);
-		Pic(sound.gameObject, "Volume1").gameObject.tag = Constants.switchTag;
-		Pic(sound.gameObject, "Volume2").gameObject.tag = Constants.switchTag;
+		Label(sound.gameObject, "Volume1", "on").gameObject.tag = Constants.switchTag;
+		Label(sound.gameObject, "Volume2", "on").gameObject.tag = Constants.switchTag;
 	}
 
 	static void Notify(GameObject pop, string name, string tag)
 	{
 		var notify = Button<NotifyButton>(pop, name);
 		notify.oSTag = tag;
-		notify.tickMark = Pic(notify.gameObject, "Tick").gameObject;
-		notify.wrongMark = Pic(notify.gameObject, "Cross").gameObject;
+		notify.tickMark = Label(notify.gameObject, "Tick", "on").gameObject;
+		notify.wrongMark = Label(notify.gameObject, "Cross", "off").gameObject;
 	}
 
 	// A looping emitter of StarParticles that StarDisplay turns on for each star earned.

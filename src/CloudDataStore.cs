@@ -99,7 +99,7 @@ public class CloudDataStore : MonoBehaviour
 
         if (signedIn)
         {
-            yield return null;
+            dataObject.save(saveData);
         }
     }
 
@@ -123,11 +123,16 @@ public class CloudDataStore : MonoBehaviour
             }
             while (isAuthenticating) { yield return new WaitForSeconds(0.2f); }
         }
+        if (signedIn)
+        {
+            loadState(null, listenerObject);
+        }
     }
 
     private void loadState(byte[] data, CloudDataObject dataObject)
     {
         isDataLoading = true;
+        dataObject.load();
     }
 
     public void loadData()
@@ -137,6 +142,8 @@ public class CloudDataStore : MonoBehaviour
 
     public void invokeDataLoadedEvent(IDictionary dataMap)
     {
+        isDataLoading = false;
+        isDataLoaded = true;
         if (onDataLoaded != null)
         {
             onDataLoaded(dataMap);
@@ -145,6 +152,9 @@ public class CloudDataStore : MonoBehaviour
 
     public void invokeDataLoadFail()
     {
+        // An empty slot answers as a failed load too; later saves may go ahead all the same.
+        isDataLoading = false;
+        isDataLoaded = true;
         if (onDataLoadFailed != null)
         {
             onDataLoadFailed();

@@ -30,6 +30,7 @@ public class DataStore : MonoBehaviour {
     void Awake(){
         if (instance == null) {
             instance = this;
+            CloudDataStore.onDataLoaded += onCloudDataLoaded;
             StartCoroutine(initialize ());
         }
     }
@@ -46,8 +47,19 @@ public class DataStore : MonoBehaviour {
         {
             while (CloudDataStore.isAuthenticating) { yield return new WaitForSeconds(0.3f); }
         }
+        if (CloudDataStore.signedIn)
+        {
+            loadCloudData();
+        }
 
         invokeInitialized();
+    }
+
+    private void onCloudDataLoaded(IDictionary cloudData)
+    {
+        DataManager.instance.setMap(CloudDataListener.decideDataToUse(cloudData, DataManager.instance.getMap()));
+        initializeLevelDataMap();
+        invokeBalanceChangedTrigger();
     }
 
     private void initializeLevelDataMap (){
@@ -122,6 +134,7 @@ public class DataStore : MonoBehaviour {
     public void savePlayerProgressData(string levelID, IDictionary map){
         writeSingleLevelKey (levelID, map);
         invokeLevelDataChangedTrigger (levelID);
+        saveMapToCloud();
     }
 
     private void writeSingleLevelKey(string levelNumber, IDictionary map){
@@ -154,6 +167,7 @@ public class DataStore : MonoBehaviour {
         DataManager.instance.saveData(productId, newAmount, true);
         invokeBalanceChangedTrigger();
         onCurrencyBalanceChanged(productId);
+        saveMapToCloud();
     }
 
     public long takeItem(DataKey productId, int numberOfItems = 1,bool withCloudSave=true){
@@ -165,6 +179,9 @@ public class DataStore : MonoBehaviour {
         DataManager.instance.saveData(productId, newAmount, true);
         invokeBalanceChangedTrigger();
         onCurrencyBalanceChanged(productId);
+        if (withCloudSave) {
+            saveMapToCloud();
+        }
 
         return ownedAmount - numberOfItems;
     }
@@ -175,6 +192,9 @@ public class DataStore : MonoBehaviour {
     public void giveNonConsItem(DataKey productId, bool withCloudSave = true){
         DataManager.instance.saveData(productId, true, true);
         invokeBalanceChangedTrigger();
+        if (withCloudSave) {
+            saveMapToCloud();
+        }
     }
 
     public long getItem(DataKey productId){
@@ -189,6 +209,9 @@ public class DataStore : MonoBehaviour {
     public void takeNonConsItem(DataKey productId, bool withCloudSave = true){
         DataManager.instance.saveData(productId, false, true);
         invokeBalanceChangedTrigger();
+        if (withCloudSave) {
+            saveMapToCloud();
+        }
     }
 
     public bool nonConsExists(DataKey productId){

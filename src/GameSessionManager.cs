@@ -23,6 +23,15 @@ public class GameSessionManager : MonoBehaviour
     public static event MathPerformedReEmit OnMathPerformedReEmit;
 
     /// <summary>
+    /// The session's stats, read when the displays wake: moves up by 1 from 0, time down by 1 to 0, the end.
+    /// </summary>
+    private void Awake()
+    {
+        new PlayerStat(PlayerStatKey.PLAYER_MOVES, 1);
+        new PlayerStat(PlayerStatKey.PLAYER_TIME, 1, null, 0);
+    }
+
+    /// <summary>
     /// A level-loaded event fires on every gameStarted. Subscribers must detach themselves, since
     /// the events are static.
     /// </summary>

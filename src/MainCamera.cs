@@ -272,8 +272,8 @@ public class MainCamera : MonoBehaviour
         {
             cloudInitialized();
         }
-        if (!MainCameraScreen.INITIAL.Equals(screen))
-        { //if it is not INITIAL do the popup
+        if (MainCameraScreen.INITIAL.Equals(screen))
+        { //if it is INITIAL move to the main menu and do the popup
             screenMoveAnimation[0].speed = 3.0f;
             screen = MainCameraScreen.MAINMENU;
             Client.SendScreenHit(screen.ToString());
