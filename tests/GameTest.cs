@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using Xunit;
 
@@ -8,11 +11,37 @@ using Xunit;
 
 /// <summary>
 /// Starts the game the way example/ does, in a data folder of its own, with the engine and every
-/// static of the game and its stand-ins fresh, as a new process would have them.
+/// static of the game, the host and the stand-ins as a new process would have them.
 /// </summary>
 public abstract class GameTest : IDisposable
 {
 	protected readonly string dataDir = Path.Combine(Path.GetTempPath(), "gametest-" + Guid.NewGuid().ToString("N"));
+
+	/// <summary>Every static as its type first set it.</summary>
+	static readonly Dictionary<FieldInfo, object> initialStatics = new Dictionary<FieldInfo, object>();
+
+	static GameTest()
+	{
+		foreach (var assembly in new[] { typeof(GameScene).Assembly, typeof(Initializer).Assembly, typeof(Engine).Assembly })
+			foreach (var type in assembly.GetTypes())
+				if (!type.ContainsGenericParameters && type.Namespace != "UnityEngine" && type.Namespace != "UnityEngine.UI")
+				{
+					RuntimeHelpers.RunClassConstructor(type.TypeHandle);
+					foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!field.IsInitOnly && !field.IsLiteral)
+							initialStatics[field] = copy(field.GetValue(null));
+				}
+	}
+
+	/// <summary>A collection is copied, so that what one scene adds to it the next does not see.</summary>
+	static object copy(object value)
+	{
+		if (value is Array array)
+			return array.Clone();
+		if (value is ICollection)
+			return Activator.CreateInstance(value.GetType(), value);
+		return value;
+	}
 
 	protected GameTest()
 	{
@@ -23,21 +52,11 @@ public abstract class GameTest : IDisposable
 	protected void Start()
 	{
 		Engine.Reset();
-		foreach (var assembly in new[] { typeof(GameScene).Assembly, typeof(Initializer).Assembly, typeof(Engine).Assembly })
-			foreach (var type in assembly.GetTypes())
-				if (!type.ContainsGenericParameters && type.Namespace != "UnityEngine" && type.Namespace != "UnityEngine.UI")
-					resetStatics(type);
+		foreach (var pair in initialStatics)
+			pair.Key.SetValue(null, copy(pair.Value));
 		Engine.DataPath = dataDir;
 		GameScene.Load();
-		Engine.Run(3);
-	}
-
-	static void resetStatics(Type type)
-	{
-		foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
-			if (!field.IsInitOnly && !field.IsLiteral)
-				field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-		type.TypeInitializer?.Invoke(null, null);
+		Host.Run("wait 5");
 	}
 
 	protected string Run(string command) => Host.Run(command);

@@ -20,7 +20,7 @@ namespace Facebook
         /// </summary>
         public static int PickFriends { get; set; } = readPickFriends();
 
-        private static readonly FacebookGraph graph = new FacebookGraph();
+        private static FacebookGraph graph = new FacebookGraph();
 
         public static void API(string query, HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData = null)
         {

@@ -6,8 +6,8 @@ namespace Soomla.Store
 {
 	public static class StoreInfo
 	{
-		private static readonly Dictionary<string, PurchasableVirtualItem> itemsById = new Dictionary<string, PurchasableVirtualItem>();
-		private static readonly Dictionary<string, PurchasableVirtualItem> itemsByProductId = new Dictionary<string, PurchasableVirtualItem>();
+		private static Dictionary<string, PurchasableVirtualItem> itemsById = new Dictionary<string, PurchasableVirtualItem>();
+		private static Dictionary<string, PurchasableVirtualItem> itemsByProductId = new Dictionary<string, PurchasableVirtualItem>();
 
 		internal static void setStoreAssets(IStoreAssets assets)
 		{
