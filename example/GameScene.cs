@@ -335,14 +335,13 @@ public static class GameScene
 		tweet.tick = Pic(tweet.gameObject, "Tick");
 		Button<InstagramShareButton>(social).socialLevelObject = levels[4].gameObject;
 		// The sign buttons switch three children tagged "switch": [0] sign in, [1] sign out, [2] the profile picture.
+		// The picture displays sit on the sign buttons, which stay active, so they listen before the picture shows.
 		var facebook = Button<FBSignButton>(social).gameObject;
 		Signs(facebook);
-		var picture = facebook.At("ProfilePicture").C<ProfilePicDisplay>();
-		picture.profilePic = picture.GetComponent<Image>();
+		facebook.C<ProfilePicDisplay>().profilePic = facebook.At("ProfilePicture").GetComponent<Image>();
 		var twitter = Button<TwitterSignButton>(social).gameObject;
 		Signs(twitter);
-		var twitterPicture = twitter.At("ProfilePicture").C<TwitterProfilePicDisplay>();
-		twitterPicture.profilePic = twitterPicture.GetComponent<Image>();
+		twitter.C<TwitterProfilePicDisplay>().profilePic = twitter.At("ProfilePicture").GetComponent<Image>();
 		Button<ReturnToMenuButton>(social);
 	}
 

@@ -33,6 +33,7 @@ public static class Prefabs
 		NumberDisplayButton();
 		StarParticle();
 		Toast();
+		Fonts();
 	}
 
 	// Holds one popup under Container, over two background Images that PopUpHolder switches.
@@ -294,6 +295,12 @@ public static class Prefabs
 		var toast = Prefab(Constants.toast);
 		toast.C<Image>();
 		Label(toast, "Text");
+	}
+
+	// The default font that TextLanguageHandler loads from Resources (the Kannada one only serves a language not shipped).
+	static void Fonts()
+	{
+		Resources.Register(Constants.fontsPath + "default", new Font());
 	}
 
 	// --- parts ---

@@ -38,16 +38,8 @@ public class BonusLevelHandler : MonoBehaviour {
 
 	private void handleScreenLoaded(MainCameraScreen screen) {
 		if (screen.Equals(MainCameraScreen.BONUS)) {
-			StartCoroutine(showInfoPopUp());
+			PopUpRenderer.instance.renderPopUp(Constants.bonusLevelInfo, true, true, false);
 		}
-	}
-
-	/// <summary>
-	/// Waits a frame: PlayerLevelUIManager closes the win popup right after loading this screen.
-	/// </summary>
-	private IEnumerator showInfoPopUp() {
-		yield return null;
-		PopUpRenderer.instance.renderPopUp(Constants.bonusLevelInfo, true, true, false);
 	}
 
 	/// <summary>

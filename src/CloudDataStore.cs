@@ -78,6 +78,7 @@ public class CloudDataStore : MonoBehaviour
     /// </summary>
     public void deAuthenticate(){
         GooglePlayGames.PlayGamesPlatform.Instance.SignOut();
+        signedIn = false;
         if (OnSignInTried != null)
         {
             OnSignInTried(false);

@@ -101,6 +101,7 @@ using System.Collections;
 				                                   (int)PlayerStat.getPlayerStat(PlayerStatKey.PLAYER_MOVES).getValue());
 			}else{
 				PopUpRenderer.instance.renderPopUp(Constants.buyUndos, true, true, true);
+				isCalculating = false;
 			}
 		}
 	}

@@ -99,5 +99,6 @@ public class Initializer : MonoBehaviour
 		new SerializableGO(Constants.hintRetry + Constants.popUpPostFix, 1, 0.0f);
 		new SerializableGO(Constants.starsNeeded + Constants.popUpPostFix, 1, 0.0f);
 		new SerializableGO(Constants.starParticle, 120, 0.0f);
+		new SerializableGO(Constants.toast, 1, 0.0f);
 	}
 }

@@ -11,7 +11,7 @@ public class LevelCompletedDisplay : MonoBehaviour {
 	private List<TransitionData> moveUpAnimation;
 	public static Vector3 finalPosition = new Vector3 (0.0000000f, 2.800151f, 0.0000000f);
 
-	void Start () {
+	void Awake () {
 		originalSize = levelCompletedText.fontSize;
 		LevelEndManager.readyToAnimateDisplay += gameSuccessHandler;
 	}

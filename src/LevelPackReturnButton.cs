@@ -8,7 +8,8 @@ public class LevelPackReturnButton : MonoBehaviour {
 
 	// Use this for initialization
 	void Awake () {
-        subscribe();
+        if (!subscribed)
+            subscribe();
 	}
 
     public void onClick() {

@@ -13,7 +13,7 @@ public class NotifyButton : MonoBehaviour
     public GameObject wrongMark;
 
     private bool subscribed;
-    private bool initialized;
+    private static bool initialized;
     private int numberOfPresses;
 
     public string oSTag = "dailySubscribe";

@@ -100,6 +100,7 @@ public class ParseConfigManager : MonoBehaviour {
 				restoreLevelData();
 			}
 
+			RefreshButton.updateRefreshTime();
 			refreshDailyLevels = false;
 		}
 	}

@@ -107,6 +107,7 @@ public class TwitterManager : MonoBehaviour
                 OnSignInTried(false);
             }
             signedIn = true;
+            OnProfilePictureLoaded();
         }
     }
 

@@ -26,6 +26,7 @@ public class VungleAdManager : MonoBehaviour, IAdManager {
 	}
 	
 	void onAdViewedEvent (double watched, double length){ 
+		this.isShowing = false;
 		if (length == watched) {
             AdManager.triggerSuccess(network);
 		} else {

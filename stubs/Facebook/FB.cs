@@ -1,6 +1,6 @@
 // Stand-in for the FB class of the Facebook SDK for Unity. Plain stand-in: FB.API answers over a
-// small in-memory graph of the signed-in user (see FacebookGraph); FB.AppRequest answers with the
-// friends the stand-in is set to pick.
+// small graph of the signed-in user kept in the data folder (see FacebookGraph); FB.AppRequest
+// answers with the friends the stand-in is set to pick.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -20,8 +20,6 @@ namespace Facebook
         /// </summary>
         public static int PickFriends { get; set; } = readPickFriends();
 
-        private static FacebookGraph graph = new FacebookGraph();
-
         public static void API(string query, HttpMethod method, FacebookDelegate callback, Dictionary<string, string> formData = null)
         {
             FBResult result;
@@ -32,7 +30,7 @@ namespace Facebook
             else
             {
                 string error;
-                string text = graph.answer(query, method, formData, out error);
+                string text = FacebookGraph.inDataFolder().answer(query, method, formData, out error);
                 result = new FBResult(text, error);
             }
             UnityEngine.Debug.Log("Facebook: " + method + " " + query + " -> " + (result.Error ?? result.Text));
@@ -58,8 +56,8 @@ namespace Facebook
                 int count = maxRecipients.HasValue ? Math.Min(PickFriends, maxRecipients.Value) : PickFriends;
                 result = new FBResult(JsonSerializer.Serialize(new Dictionary<string, object>
                 {
-                    { "request", graph.newID() },
-                    { "to", graph.friendIDs(count) }
+                    { "request", FacebookGraph.inDataFolder().newID() },
+                    { "to", FacebookGraph.inDataFolder().friendIDs(count) }
                 }));
             }
             UnityEngine.Debug.Log("Facebook: app request \"" + title + "\" -> " + (result.Error ?? result.Text));

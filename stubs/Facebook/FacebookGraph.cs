@@ -1,8 +1,11 @@
-// Plain stand-in, part of the Facebook SDK stand-in: a small in-memory Graph of the signed-in user. Objects live under
+// Plain stand-in, part of the Facebook SDK stand-in: a small Graph of the signed-in user, kept in
+// facebook-graph.json in the data folder as Facebook keeps it across app starts. Objects live under
 // me/objects/TYPE, actions under me/ACTION (optionally me/ACTION/OBJECT_ID to list those on one
 // object). GET answers {"data":[...]} newest first, POST creates and answers {"id":"..."}.
 using System.Collections.Generic;
+using System.IO;
 using System.Text.Json;
+using GAMiniJSON;
 
 namespace Facebook
 {
@@ -13,6 +16,35 @@ namespace Facebook
         private readonly List<Dictionary<string, object>> actions = new List<Dictionary<string, object>>();
         private readonly List<string> friends = new List<string>();
         private long lastID = 10000000000;
+        private string file;
+        private static FacebookGraph current;
+
+        /// <summary>The graph kept in the data folder, read when that folder is first used.</summary>
+        public static FacebookGraph inDataFolder()
+        {
+            string file = Path.Combine(UnityEngine.Engine.DataPath, "facebook-graph.json");
+            if (current == null || current.file != file)
+            {
+                current = new FacebookGraph { file = file };
+                if (File.Exists(file))
+                {
+                    Dictionary<string, object> saved = (Dictionary<string, object>)Json.Deserialize(File.ReadAllText(file));
+                    ((List<object>)saved["objects"]).ForEach(item => current.objects.Add((Dictionary<string, object>)item));
+                    ((List<object>)saved["actions"]).ForEach(item => current.actions.Add((Dictionary<string, object>)item));
+                    ((List<object>)saved["friends"]).ForEach(id => current.friends.Add((string)id));
+                    current.lastID = (long)saved["lastID"];
+                }
+            }
+            return current;
+        }
+
+        private void save()
+        {
+            File.WriteAllText(file, Json.Serialize(new Dictionary<string, object>
+            {
+                { "objects", objects }, { "actions", actions }, { "friends", friends }, { "lastID", lastID }
+            }));
+        }
 
         public string newID()
         {
@@ -25,6 +57,7 @@ namespace Facebook
             while (friends.Count < count)
             {
                 friends.Add(newID());
+                save();
             }
             return friends.GetRange(0, count);
         }
@@ -83,6 +116,7 @@ namespace Facebook
             item["id"] = newID();
             item["type"] = type;
             objects.Add(item);
+            save();
             return idAnswer(item);
         }
 
@@ -115,6 +149,7 @@ namespace Facebook
             item["type"] = type;
             item["data"] = data;
             actions.Add(item);
+            save();
             return idAnswer(item);
         }
 

@@ -1,6 +1,8 @@
 // Stand-in for the OneSignal class of the OneSignal SDK for Unity. Plain stand-in: Init keeps the
 // notification handler, which the host calls through OpenNotification (the example's `notify`
-// command); tags are kept in a file under Engine.DataPath.
+// command); tags are kept in a file under Engine.DataPath. GetTags answers on the next frame, as the
+// SDK's native side does, through a hidden object.
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Text.Json;
@@ -11,6 +13,7 @@ public class OneSignal
     public delegate void TagsReceived(Dictionary<string, object> tags);
 
     private static NotificationReceived notificationHandler;
+    private static OneSignalObject sdk;
 
     private static string tagsPath
     {
@@ -46,6 +49,16 @@ public class OneSignal
 
     public static void GetTags(TagsReceived inTagsReceivedDelegate)
     {
+        if (sdk == null)
+        {
+            sdk = new UnityEngine.GameObject("OneSignal").AddComponent<OneSignalObject>();
+        }
+        sdk.StartCoroutine(answerTags(inTagsReceivedDelegate));
+    }
+
+    private static IEnumerator answerTags(TagsReceived inTagsReceivedDelegate)
+    {
+        yield return null;
         Dictionary<string, object> tags = new Dictionary<string, object>();
         foreach (KeyValuePair<string, string> tag in loadTags())
         {
@@ -62,4 +75,9 @@ public class OneSignal
         }
         return JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(tagsPath));
     }
+}
+
+/// <summary>The SDK's hidden object, on which its answers wait for the next frame.</summary>
+internal class OneSignalObject : UnityEngine.MonoBehaviour
+{
 }

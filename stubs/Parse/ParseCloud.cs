@@ -1,6 +1,6 @@
 // Stand-in for Parse.ParseCloud of the Parse SDK for Unity. Plain stand-in: the one cloud function
 // the game calls, "getDailyLevels", answers as the game's server would, from the daily-level data
-// file dailylevels.txt beside it (copied to the output folder as Parse/dailylevels.txt).
+// file dailylevels.txt beside it (copied to the output folder as Parse/dailylevels.txt). Each call is logged.
 //
 // dailylevels.txt: one line a day, "dd-MMM-yy|freeLevelJson|premiumLevelJson" (e.g. 18-Dec-26).
 // The answer is "today+++yesterday", each day as "free---premium".
@@ -20,6 +20,7 @@ namespace Parse
 
         public static Task<T> CallFunctionAsync<T>(string name, IDictionary<string, object> parameters)
         {
+            Debug.Log("Parse: " + name);
             try
             {
                 if (Application.internetReachability == NetworkReachability.NotReachable)

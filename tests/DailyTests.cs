@@ -1,0 +1,169 @@
+using System;
+using System.Globalization;
+using System.Text.RegularExpressions;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Daily puzzles, notifications, rate prompt.</summary>
+public class DailyTests : GameTest
+{
+	// The Parse stand-in serves the days of its data file by the clock.
+	static readonly DateTime today = DateTime.Now.Date;
+
+	[Fact]
+	public void theDailyPackShowsYesterdayTodayAndTomorrowAndRefreshesNoSoonerThanThirtySeconds()
+	{
+		waitForDailyLevels();
+		Run("tap English");
+		Run("tap PlayButton");
+		Run("tap DailyPackButton");
+		string pack = Run("show");
+		foreach (var level in new[] { "Level0", "Level1", "Level2", "Level3" })
+		{
+			DateTime day = level == "Level0" || level == "Level1" ? today.AddDays(-1) : today;
+			Assert.Contains("DailyPage0/" + level + "/Number = " + day.ToString("dd"), pack);
+			Assert.Contains("DailyPage0/" + level + "/Label = " + month(day), pack);
+		}
+		Assert.Contains("DailyPage0/TomorrowDate/Month = " + month(today.AddDays(1)), pack);
+		Assert.Contains("DailyPage0/TomorrowDate/Day = " + today.AddDays(1).ToString("dd"), pack);
+		// the countdown follows the clock
+		Thread.Sleep(1100);
+		Assert.NotEqual(line(pack, "DailyPage0/AvailableIn/Seconds"), line(Run("wait 1") + Run("show"), "DailyPage0/AvailableIn/Seconds"));
+
+		Assert.DoesNotContain("Parse: getDailyLevels", Run("tap RefreshButton"));
+		Run("wait 30");
+		Assert.Contains("Parse: getDailyLevels", Run("tap RefreshButton"));
+		// the same day's answer stops the spinner too
+		Assert.False(RefreshButton.isProcessing);
+		Assert.DoesNotContain("Parse: getDailyLevels", Run("tap RefreshButton"));
+		Run("net off");
+		Assert.Contains("PopUp:InternetPopUp", Run("tap RefreshButton"));
+	}
+
+	[Fact]
+	public void todaysPremiumDailyPlaysAfterAVideoReportsTheDailyScoreAndMovesToYesterdayOnANewDay()
+	{
+		Run("tap English");
+		// swipes need the tutorial level won
+		DataManager.instance.saveData(DataKey.TUTORIAL_NOT_FIRST_TIME, true, true);
+		Start();
+		waitForDailyLevels();
+		Run("tap PlayButton");
+		Run("tap DailyPackButton");
+		Run("tap Level3");
+		Assert.Contains("popups: DailyPremiumPopUp", Run("show"));
+		Run("tap WatchAdButton");
+		Assert.Contains("popups: LevelInfoPopUp", Run("show"));
+		Run("tap PlayLevelButton");
+		string won = solve();
+		GenericLevel played = GenericLevel.getLevel("DAILY_3");
+		int stars = played.getMaxStarsEarnt();
+		Assert.True(stars > 0);
+		Assert.Contains("Play Games: score " + played.getMaxPointsEarnt() + " posted to " + ProgressConstant.LEADERBOARD_DAILY, won);
+
+		// A day later as far as the game can tell: the last day it saved (here and in the cloud save) is yesterday.
+		DataManager.instance.saveData(DataKey.TODAY_LEVEL, DataManager.instance.getData<string>(DataKey.YESTERDAY_LEVEL), true);
+		CloudDataStore.instance.saveState(DataManager.instance.getMap());
+		Run("wait 1");
+		Start();
+		waitForDailyLevels();
+		Assert.Equal(stars, GenericLevel.getLevel("DAILY_1").getMaxStarsEarnt());
+		Assert.Equal(0, GenericLevel.getLevel("DAILY_3").getMaxStarsEarnt());
+	}
+
+	[Fact]
+	public void theNotificationTogglesAreKeptInTheTagsAndOpeningOneBringsTheDailyPack()
+	{
+		Run("tap English");
+		Run("tap OthersButton");
+		Assert.Contains("OthersPopUp/DailyNotifyButton/Tick = on", Run("show"));
+		Assert.Contains("OneSignal: tag " + Constants.subscribeDailyTag + " = False", Run("tap DailyNotifyButton"));
+		Run("net off");
+		Assert.Contains("PopUp:InternetPopUp", Run("tap StandardNotifyButton"));
+
+		Start();
+		Run("tap OthersButton");
+		string others = Run("show");
+		Assert.Contains("OthersPopUp/DailyNotifyButton/Cross = off", others);
+		Assert.Contains("OthersPopUp/StandardNotifyButton/Tick = on", others);
+		Run("tap ReturnButton");
+		Run("notify");
+		Assert.Equal(MainCameraScreen.LEVELPACKDAILY, MainCamera.getScreen());
+	}
+
+	[Fact]
+	public void pastLevelFiftyTheRatePromptShowsOnNextAndOnQuittingUntilRatedOrNever()
+	{
+		Run("tap English");
+		// levels 0 to 50 won before, the tutorial among them
+		DataManager.instance.saveData(DataKey.TUTORIAL_NOT_FIRST_TIME, true, true);
+		for (int n = 0; n <= 50; n++)
+		{
+			GenericLevel.getLevel("FREE_" + n).incrementReplayCount();
+			GenericLevel.getLevel("FREE_" + n).setMaxStarsEarnt(3);
+		}
+		Start();
+		Run("tap PlayButton");
+		Run("tap StandardPackButton");
+		Run("tap Level52");
+		Run("tap PlayLevelButton");
+		solve();
+		Run("tap NextButton");
+		Assert.Contains("popups: RatePopUp", Run("show"));
+		Run("tap " + Constants.laterButton);
+		Run("tap QuitToMenuButton");
+		Run("tap QuitButton");
+		Assert.Contains("popups: RatePopUp", Run("show"));
+		Assert.Contains("OpenURL: http://play.google.com/store/apps/details?id=com.teldenor.targetNumber", Run("tap RateButton"));
+		Run("tap QuitButton");
+		Assert.True(Engine.QuitRequested);
+
+		// another player, who never rates
+		PlayerPrefs.SetString(Constants.isGameRated, "false");
+		Start();
+		Run("tap QuitButton");
+		Run("tap NeverRateButton");
+		Assert.False(Engine.QuitRequested);
+		Run("tap QuitButton");
+		Assert.True(Engine.QuitRequested);
+	}
+
+	// ParseConfigManager takes the server's answer on a thread-pool thread and makes the levels in a frame after it.
+	void waitForDailyLevels()
+	{
+		for (int i = 0; i < 10 && !todaysLevelsLoaded(); i++)
+			Run("wait 1");
+	}
+
+	static bool todaysLevelsLoaded()
+	{
+		GenericLevel level = GenericLevel.getLevel("DAILY_2");
+		return level != null && today.ToString("dd-MMM-yy", CultureInfo.InvariantCulture).Equals(level.getAdditionalMap()["date"]);
+	}
+
+	// Swipes the current level's shortest path, found by the game's own path finder, and waits for the win.
+	string solve()
+	{
+		string log = Run("wait 2");
+		var level = GenericLevel.getCurrentLevel();
+		for (int moves = 0; moves < 20 && CenterDisplay.getCurrentNumber() != level.getFinalNumber(); moves++)
+		{
+			TouchDirection next = TouchDirection.None;
+			AStarPathFinder.calculateDirection(CenterDisplay.getCurrentNumber(), level, direction => next = direction, 0);
+			Assert.NotEqual(TouchDirection.None, next);
+			log += Run("swipe " + next.ToString().ToLower());
+		}
+		return log + Run("wait 10");
+	}
+
+	static string month(DateTime day)
+	{
+		return day.ToString("MMM", CultureInfo.InvariantCulture).ToUpper();
+	}
+
+	static string line(string show, string path)
+	{
+		return Regex.Match(show, "^" + Regex.Escape(path) + " = .*$", RegexOptions.Multiline).Value;
+	}
+}

@@ -1,0 +1,154 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using Xunit;
+
+/// <summary>Play Games: sign-in, leaderboards, medals, achievements, cloud save and its merge.</summary>
+public class PlayGamesTests : GameTest
+{
+	[Fact]
+	public void signsInAtLaunchUnlessTheLastSignInFailedAndSignsOutInTheOthersPopup()
+	{
+		Run("tap English");
+		Run("tap OthersButton");
+		Assert.Contains("OthersPopUp/SignButton/SignOut = Sign out", Run("show"));
+		Run("tap SignButton");
+		Run("tap ReturnButton");
+		Run("tap OthersButton");
+		Assert.Contains("OthersPopUp/SignButton/SignIn = Sign in", Run("show"));
+		Run("tap ReturnButton");
+		Run("tap StatsButton");
+		string signedOut = Run("show");
+		Assert.Contains("[StatsPopUp/LeaderBoardButton] (off)", signedOut);
+		Assert.Contains("[StatsPopUp/DailyLeaderBoardButton] (off)", signedOut);
+		Assert.Contains("[StatsPopUp/MedalsButton] (off)", signedOut);
+
+		// Signing out is no failed sign-in: the next launch signs in again.
+		Start();
+		Assert.True(CloudDataStore.signedIn);
+		// A failed sign-in stores the flag that keeps the next launch from signing in.
+		DataManager.instance.saveData(DataKey.DO_NOT_SHOW_GPG, true, true);
+		Start();
+		Assert.False(CloudDataStore.signedIn);
+		Run("tap OthersButton");
+		Run("tap SignButton");
+		Assert.Contains("OthersPopUp/SignButton/SignOut = Sign out", Run("show"));
+		Run("tap ReturnButton");
+		Run("tap StatsButton");
+		Assert.Contains("[StatsPopUp/LeaderBoardButton]\n", Run("show"));
+		Start();
+		Assert.True(CloudDataStore.signedIn);
+	}
+
+	[Fact]
+	public void winsUnlockAchievementsAndPostScoresThatMedalsAndLeaderboardsShow()
+	{
+		Run("tap English");
+		winTutorialLevel();
+		Run("tap QuitToMenuButton");
+		Run("tap StatsButton");
+		string medals = Run("tap MedalsButton");
+		Assert.Contains("ACHIEVEMENT_ID_STARSTRUCK unlocked", medals);
+		Assert.Contains("ACHIEVEMENT_ID_STARLORD unlocked", medals);
+		Assert.Contains("ACHIEVEMENT_ID_NUMBER_NINJA unlocked", medals);
+		Assert.DoesNotContain("ACHIEVEMENT_ID_ARTIFICAL_INTELLIGENCE", medals);
+		long points = DataStore.instance.getItem(DataKey.POINTS_CURRENCY_ID);
+		Assert.True(points > 0);
+		Assert.Contains("LEADERBOARD_ID_ACCUMULATED_GAME_POINTS (AllTime): " + points, Run("tap LeaderBoardButton"));
+		Assert.Contains("LEADERBOARD_ID_DAILY (Daily): no score", Run("tap DailyLeaderBoardButton"));
+
+		// Today's premium daily, opened by a rewarded video, posts its points plus yesterday's premium
+		// best (none) to the daily leaderboard. From a new launch: on the first run ParseConfigManager
+		// leaves today's and yesterday's premium daily sharing one progress map.
+		Start();
+		Run("tap PlayButton");
+		Run("tap DailyPackButton");
+		Run("tap Level3");
+		Run("tap WatchAdButton");
+		Run("tap PlayLevelButton");
+		solveCurrentLevel();
+		long daily = GenericLevel.getLevel(LevelType.DAILY + "_3").getMaxPointsEarnt();
+		Run("tap QuitToMenuButton");
+		Run("tap StatsButton");
+		Assert.Contains("LEADERBOARD_ID_DAILY (Daily): " + daily, Run("tap DailyLeaderBoardButton"));
+	}
+
+	[Fact]
+	public void progressIsSavedToTheCloudAndRestoredAfterTheLocalDataIsDeleted()
+	{
+		Run("tap English");
+		winTutorialLevel();
+		long points = DataStore.instance.getItem(DataKey.POINTS_CURRENCY_ID);
+		File.Delete(Path.Combine(dataDir, "playerprefs.json"));
+		File.Delete(Path.Combine(dataDir, "soomla-keyvalue.json"));
+		Start();
+		Assert.True(CloudDataStore.isDataLoaded);
+		Assert.Equal(3, DataStore.instance.getItem(DataKey.STARS_CURRENCY_ID));
+		Assert.Equal(points, DataStore.instance.getItem(DataKey.POINTS_CURRENCY_ID));
+		Assert.Equal(3, GenericLevel.getLevel(LevelType.FREE + "_0").getMaxStarsEarnt());
+		Run("tap English");
+		Run("tap PlayButton");
+		Run("tap StandardPackButton");
+		Assert.DoesNotContain("StandardPage0/Level1/Locked", Run("show"));
+	}
+
+	[Fact]
+	public void conflictingSlotsMergeAndLevelMapsTakeTheFullerSideOrTheBestOfEach()
+	{
+		var local = new Dictionary<string, object> {
+			{ "ratio", 0.5 }, { "odd", 1L },
+			{ "Level_FREE_1", new Dictionary<string, object>() },
+			{ "Level_FREE_2", new Dictionary<string, object> { { "maxStarsEarnt", 1L } } },
+			{ "Level_FREE_3", new Dictionary<string, object> { { "maxStarsEarnt", 2L }, { "maxPointsEarnt", 90L } } } };
+		var cloud = new Dictionary<string, object> {
+			{ "ratio", 0.75 }, { "odd", true },
+			{ "Level_FREE_1", new Dictionary<string, object> { { "maxStarsEarnt", 3L } } },
+			{ "Level_FREE_2", new Dictionary<string, object>() },
+			{ "Level_FREE_3", new Dictionary<string, object> { { "maxStarsEarnt", 1L }, { "replayedCount", 4L } } } };
+		byte[] saved = new CloudDataListener().OnStateConflict(0, Helpers.convertMapToByteArray(local), Helpers.convertMapToByteArray(cloud));
+		IDictionary merged = Helpers.convertByteArrayToMap(saved);
+		Assert.Equal(0.75, merged["ratio"]);
+		Assert.Equal(3L, ((IDictionary)merged["Level_FREE_1"])["maxStarsEarnt"]);
+		Assert.Equal(1L, ((IDictionary)merged["Level_FREE_2"])["maxStarsEarnt"]);
+		var level3 = (IDictionary)merged["Level_FREE_3"];
+		Assert.Equal(2L, level3["maxStarsEarnt"]);
+		Assert.Equal(90L, level3["maxPointsEarnt"]);
+		Assert.Equal(4L, level3["replayedCount"]);
+		// A value whose type differs between the two sides is left out.
+		Assert.False(merged.Contains("odd"));
+	}
+
+	// The first level's tutorial guides one swipe a direction, then the level is solved: 5 x 2 - 1 = 9.
+	void winTutorialLevel()
+	{
+		Run("tap PlayButton");
+		Run("tap StandardPackButton");
+		Run("tap Level0");
+		Run("wait 2");
+		Run("tap ReturnButton");
+		foreach (string direction in new[] { "up", "down", "right", "left" })
+		{
+			Run("wait 1");
+			Run("swipe " + direction);
+		}
+		Run("wait 2");
+		Run("swipe right");
+		Run("swipe up");
+		Run("wait 3");
+		Assert.Contains("popups: GameWinPopUp", Run("show"));
+	}
+
+	// Swipes the way the game's own hint finds until the level is won.
+	void solveCurrentLevel()
+	{
+		Run("wait 5");
+		for (int moves = 0; moves < 15 && !Run("show").Contains("popups: GameWinPopUp"); moves++)
+		{
+			TouchDirection direction = TouchDirection.None;
+			AStarPathFinder.calculateDirection(CenterDisplay.getCurrentNumber(), GenericLevel.getCurrentLevel(), found => direction = found, moves);
+			Run("swipe " + direction.ToString().ToLowerInvariant());
+		}
+		Run("wait 3");
+		Assert.Contains("popups: GameWinPopUp", Run("show"));
+	}
+}
