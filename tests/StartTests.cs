@@ -41,7 +41,8 @@ public class StartTests : GameTest
 	[Fact]
 	public void buttonsSwipesAndTheBackKeyMoveBetweenScreensAndPages()
 	{
-		// The first run's guide through the standard pack, which holds its swipes and back buttons.
+		// The first run's guide (FTEManager) holds the standard pack's swipes and return until its tutorial
+		// level; once the guide's pack stage is seen, the next start goes without it.
 		Run("tap English");
 		Run("tap PlayButton");
 		Run("tap StandardPackButton");
