@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
+using static Kit;
 
 public static class GameScene
 {
@@ -490,25 +491,5 @@ public static class GameScene
 		var text = Label(screen, "Instruction", instruction).gameObject;
 		Pic(text, "Hand").gameObject.C<HandTapAnimator>();
 		text.SetActive(false);
-	}
-
-	// A Button on a GameObject named as its script (unless named), its onClick calling the script's method.
-	static T Button<T>(GameObject parent, string name = null, string method = "onClick") where T : MonoBehaviour
-	{
-		var go = Kit.Go(name ?? typeof(T).Name, parent, typeof(T));
-		go.Click(method);
-		return go.GetComponent<T>();
-	}
-
-	static Text Label(GameObject parent, string name, string text = "")
-	{
-		var label = Kit.Go(name, parent).C<Text>();
-		label.text = text;
-		return label;
-	}
-
-	static Image Pic(GameObject parent, string name)
-	{
-		return Kit.Go(name, parent).C<Image>();
 	}
 }

@@ -68,4 +68,24 @@ public static class Kit
 				return c;
 		throw new MissingMethodException(go.name, method);
 	}
+
+	// A Button on a GameObject named as its script (unless named), its onClick calling the script's method.
+	public static T Button<T>(GameObject parent, string name = null, string method = "onClick") where T : MonoBehaviour
+	{
+		var go = Kit.Go(name ?? typeof(T).Name, parent, typeof(T));
+		go.Click(method);
+		return go.GetComponent<T>();
+	}
+
+	public static Text Label(GameObject parent, string name, string text = "")
+	{
+		var label = Kit.Go(name, parent).C<Text>();
+		label.text = text;
+		return label;
+	}
+
+	public static Image Pic(GameObject parent, string name)
+	{
+		return Kit.Go(name, parent).C<Image>();
+	}
 }

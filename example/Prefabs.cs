@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
+using static Kit;
 
 public static class Prefabs
 {
@@ -316,26 +317,6 @@ public static class Prefabs
 	static GameObject PopUp(string name)
 	{
 		return Prefab(name + Constants.popUpPostFix);
-	}
-
-	// A Button on a GameObject named as its script (unless named), its onClick calling the script's onClick.
-	static T Button<T>(GameObject parent, string name = null) where T : MonoBehaviour
-	{
-		var go = Kit.Go(name ?? typeof(T).Name, parent, typeof(T));
-		go.Click("onClick");
-		return go.GetComponent<T>();
-	}
-
-	static Text Label(GameObject parent, string name, string text = "")
-	{
-		var label = Kit.Go(name, parent).C<Text>();
-		label.text = text;
-		return label;
-	}
-
-	static Image Pic(GameObject parent, string name)
-	{
-		return Kit.Go(name, parent).C<Image>();
 	}
 
 	static void Price(MonoBehaviour button, string productId)
