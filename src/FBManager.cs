@@ -267,6 +267,7 @@ public class FBManager : MonoBehaviour {
 		                                "Google Play - Number Target",
 										LanguageManager.Instance.GetTextValue("i_solved_level").Replace("{level}",
 		                                                                      GenericLevel.getLevelNumber(levelID).ToString()),
+		string.Empty,
 		                                "http://goo.gl/iowZ3L",
 		                                "http://imageprocessor.websimages.com/width/76/www.bradavel.com/Icon_draft_2_edited_bubble_layers_merged_512_compressed.png",
 		                                null);
@@ -284,6 +285,7 @@ public class FBManager : MonoBehaviour {
 										LanguageManager.Instance.GetTextValue("short_description"),
 		                                "Google Play - Number Target",
 										LanguageManager.Instance.GetTextValue("heres_an_awesome_game_i_found"),
+		string.Empty,
 		"http://goo.gl/iowZ3L",
 		                                "http://imageprocessor.websimages.com/width/76/www.bradavel.com/Icon_draft_2_edited_bubble_layers_merged_512_compressed.png",
 		null);

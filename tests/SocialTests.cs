@@ -52,7 +52,7 @@ public class SocialTests : GameTest
 		Assert.Equal(Color.white, find<LikeButton>().tick.color);
 
 		Run("tap ShareButton");
-		Assert.Contains("\"description\":\"Here's an awesome game I found!\",\"link\":\"http://goo.gl/iowZ3L\"", posts());
+		Assert.Contains("\"caption\":\"Here's an awesome game I found!\",\"description\":\"\",\"link\":\"http://goo.gl/iowZ3L\"", posts());
 		Assert.True(saved(DataKey.FB_SHARED));
 		string shown = Run("show");
 		Assert.DoesNotContain("Social/Level0/Locked", shown);
@@ -148,7 +148,7 @@ public class SocialTests : GameTest
 		Assert.Equal(3, GenericLevel.getLevel(LevelType.SOCIAL + "_0").getMaxStarsEarnt());
 
 		Run("tap ShareLevelFBButton");
-		Assert.Contains("\"name\":\"I just got 3 stars on level 0!\"", posts());
+		Assert.Contains("\"message\":\"I just got 3 stars on level 0!\"", posts());
 		Run("tap QuitToLevelMenuButton");
 		Assert.Contains("screen: SOCIAL", Run("show"));
 	}

@@ -59,11 +59,11 @@ namespace Soomla.Profile
 			});
 		}
 
-		public static void UpdateStoryDialog(Provider provider, string name, string caption, string description,
+		public static void UpdateStoryDialog(Provider provider, string message, string name, string caption, string description,
 			string link, string picture, string payload = "", object reward = null)
 		{
 			post(provider, payload, new Dictionary<string, string> {
-				{"provider", provider.ToString()}, {"name", name}, {"caption", caption}, {"description", description}, {"link", link}, {"picture", picture}
+				{"provider", provider.ToString()}, {"message", message}, {"name", name}, {"caption", caption}, {"description", description}, {"link", link}, {"picture", picture}
 			});
 		}
 
