@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
@@ -48,7 +49,14 @@ public class PlayTests : GameTest
 	public void aWinGivesStarsAndPointsKeepsTheBestsAndLeadsToTheNextOrPreviousLevelARetryOrTheMenu()
 	{
 		winTheGuidedFirstLevel();
-		string first = Run("wait 7") + Run("show");
+		bool sparkled = false;
+		for (int waited = 0; waited < 7; waited++)
+		{
+			Run("wait 1");
+			sparkled |= Engine.RootObjects.Any(root => root.GetComponentsInChildren<Particle>(false).Length > 0);
+		}
+		Assert.True(sparkled);
+		string first = Run("show");
 		Assert.Contains("popups: GameWinPopUp", first);
 		Assert.Contains(value(first, "GameWinPopUp/Message"), new[] { "PERFECT!", "BRILLIANT!", "GENIUS!", "OUTSTANDING!", "SUPERB!", "FLAWLESS!" });
 		Assert.Contains("GameWinPopUp/Stars/Star3 = ★", first);
