@@ -10,20 +10,6 @@ using Xunit;
 /// </summary>
 public class LevelRulesTests : GameTest
 {
-	/// <summary>A market that takes the payment for every product.</summary>
-	class PayingMarket : IMarket
-	{
-		public bool Purchase(MarketItem item)
-		{
-			return true;
-		}
-
-		public IEnumerable<string> OwnedProductIds()
-		{
-			return new string[0];
-		}
-	}
-
 	[Fact]
 	public void levelsChainByTypeInCreationOrderWithPremiumOnesSkippedWithoutTheLicence()
 	{

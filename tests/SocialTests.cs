@@ -9,14 +9,6 @@ using Xunit;
 /// <summary>Facebook, Twitter and the social levels their deeds unlock.</summary>
 public class SocialTests : GameTest
 {
-	/// <summary>Pays for every purchase.</summary>
-	class PayingMarket : IMarket
-	{
-		public bool Purchase(MarketItem item) => true;
-
-		public IEnumerable<string> OwnedProductIds() => new string[0];
-	}
-
 	void openSocialScreen()
 	{
 		Run("tap English");

@@ -146,11 +146,4 @@ public class StartTests : GameTest
 				return go;
 		return null;
 	}
-
-	class PayingMarket : IMarket
-	{
-		public bool Purchase(MarketItem item) => true;
-
-		public IEnumerable<string> OwnedProductIds() => new string[0];
-	}
 }

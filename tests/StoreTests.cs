@@ -5,20 +5,6 @@ using Xunit;
 /// <summary>Store prices and purchases: unpaid from the start, paid through a market of the tests.</summary>
 public class StoreTests : GameTest
 {
-	/// <summary>A market that takes the payment for every product.</summary>
-	class PayingMarket : IMarket
-	{
-		public bool Purchase(MarketItem item)
-		{
-			return true;
-		}
-
-		public IEnumerable<string> OwnedProductIds()
-		{
-			return new string[0];
-		}
-	}
-
 	[Fact]
 	public void theStoreShowsThePricesAndUnpaidPurchasesGiveNothing()
 	{
