@@ -56,7 +56,7 @@ public class DailyTests : GameTest
 		Run("tap WatchAdButton");
 		Assert.Contains("popups: LevelInfoPopUp", Run("show"));
 		Run("tap PlayLevelButton");
-		string won = solve();
+		string won = solve() + Run("wait 7");
 		GenericLevel played = GenericLevel.getLevel("DAILY_3");
 		int stars = played.getMaxStarsEarnt();
 		Assert.True(stars > 0);
@@ -109,6 +109,7 @@ public class DailyTests : GameTest
 		Run("tap Level52");
 		Run("tap PlayLevelButton");
 		solve();
+		Run("wait 7");
 		Run("tap NextButton");
 		Assert.Contains("popups: RatePopUp", Run("show"));
 		Run("tap " + Constants.laterButton);
@@ -140,21 +141,6 @@ public class DailyTests : GameTest
 	{
 		GenericLevel level = GenericLevel.getLevel("DAILY_2");
 		return level != null && today.ToString("dd-MMM-yy", CultureInfo.InvariantCulture).Equals(level.getAdditionalMap()["date"]);
-	}
-
-	// Swipes the current level's shortest path, found by the game's own path finder, and waits for the win.
-	string solve()
-	{
-		string log = Run("wait 2");
-		var level = GenericLevel.getCurrentLevel();
-		for (int moves = 0; moves < 20 && CenterDisplay.getCurrentNumber() != level.getFinalNumber(); moves++)
-		{
-			TouchDirection next = TouchDirection.None;
-			AStarPathFinder.calculateDirection(CenterDisplay.getCurrentNumber(), level, direction => next = direction, 0);
-			Assert.NotEqual(TouchDirection.None, next);
-			log += Run("swipe " + next.ToString().ToLower());
-		}
-		return log + Run("wait 10");
 	}
 
 	static string month(DateTime day)

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -60,6 +61,27 @@ public abstract class GameTest : IDisposable
 	}
 
 	protected string Run(string command) => Host.Run(command);
+
+	/// <summary>The text that show printed for path.</summary>
+	protected static string value(string shown, string path)
+	{
+		return Regex.Match(shown, "^" + Regex.Escape(path) + " = (.*)$", RegexOptions.Multiline).Groups[1].Value;
+	}
+
+	/// <summary>Swipes the current level's shortest path, found by the game's own path finder, and waits until the win shows; returns the log.</summary>
+	protected string solve()
+	{
+		string log = Run("wait 5");
+		GenericLevel level = GenericLevel.getCurrentLevel();
+		for (int moves = 0; moves < 20 && CenterDisplay.getCurrentNumber() != level.getFinalNumber(); moves++)
+		{
+			TouchDirection next = TouchDirection.None;
+			AStarPathFinder.calculateDirection(CenterDisplay.getCurrentNumber(), level, direction => next = direction, 0);
+			Assert.NotEqual(TouchDirection.None, next);
+			log += Run("swipe " + next.ToString().ToLower());
+		}
+		return log + Run("wait 3");
+	}
 
 	public void Dispose()
 	{

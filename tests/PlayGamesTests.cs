@@ -66,7 +66,7 @@ public class PlayGamesTests : GameTest
 		Run("tap Level3");
 		Run("tap WatchAdButton");
 		Run("tap PlayLevelButton");
-		solveCurrentLevel();
+		Assert.Contains("popups: GameWinPopUp", solve() + Run("show"));
 		long daily = GenericLevel.getLevel(LevelType.DAILY + "_3").getMaxPointsEarnt();
 		Run("tap QuitToMenuButton");
 		Run("tap StatsButton");
@@ -134,20 +134,6 @@ public class PlayGamesTests : GameTest
 		Run("wait 2");
 		Run("swipe right");
 		Run("swipe up");
-		Run("wait 3");
-		Assert.Contains("popups: GameWinPopUp", Run("show"));
-	}
-
-	// Swipes the way the game's own hint finds until the level is won.
-	void solveCurrentLevel()
-	{
-		Run("wait 5");
-		for (int moves = 0; moves < 15 && !Run("show").Contains("popups: GameWinPopUp"); moves++)
-		{
-			TouchDirection direction = TouchDirection.None;
-			AStarPathFinder.calculateDirection(CenterDisplay.getCurrentNumber(), GenericLevel.getCurrentLevel(), found => direction = found, moves);
-			Run("swipe " + direction.ToString().ToLowerInvariant());
-		}
 		Run("wait 3");
 		Assert.Contains("popups: GameWinPopUp", Run("show"));
 	}

@@ -223,9 +223,4 @@ public class PlayTests : GameTest
 				return angle.Key.ToString().ToLower();
 		return null;
 	}
-
-	static string value(string shown, string path)
-	{
-		return Regex.Match(shown, "^" + Regex.Escape(path) + " = (.*)$", RegexOptions.Multiline).Groups[1].Value;
-	}
 }

@@ -147,9 +147,4 @@ public class SessionTests : GameTest
 		Run("tap PlayLevelButton");
 		Run("wait 5");
 	}
-
-	static string value(string shown, string path)
-	{
-		return Regex.Match(shown, "^" + Regex.Escape(path) + " = (.*)$", RegexOptions.Multiline).Groups[1].Value;
-	}
 }
