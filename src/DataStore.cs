@@ -57,9 +57,41 @@ public class DataStore : MonoBehaviour {
 
     private void onCloudDataLoaded(IDictionary cloudData)
     {
+        foreach (string key in cloudData.Keys)
+        {
+            loadStoredValue(key, cloudData[key]);
+        }
         DataManager.instance.setMap(CloudDataListener.decideDataToUse(cloudData, DataManager.instance.getMap()));
         initializeLevelDataMap();
         invokeBalanceChangedTrigger();
+    }
+
+    /// <summary>
+    /// A key stored on disk but not yet in memory is read as the type of the cloud's value, so that
+    /// the merge compares the two.
+    /// </summary>
+    private void loadStoredValue(string key, object cloudValue)
+    {
+        if (DataManager.instance.getMap().Contains(key) || DataManager.instance.loadStringData(key, false) == null)
+        {
+            return;
+        }
+        if (cloudValue is bool)
+        {
+            DataManager.instance.loadBoolData(key);
+        }
+        else if (cloudValue is long)
+        {
+            DataManager.instance.loadLongData(key);
+        }
+        else if (cloudValue is double)
+        {
+            DataManager.instance.loadDoubleData(key);
+        }
+        else if (cloudValue is IDictionary)
+        {
+            DataManager.instance.loadDictionaryData(key);
+        }
     }
 
     private void initializeLevelDataMap (){

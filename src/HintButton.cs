@@ -28,6 +28,7 @@ using System.Collections;
 		GameStateBroadcaster.screenUnloaded += handleScreenUnloaded;
 		MovesDisplay.OnControlEnable += handleOnControlEnable;
 		PlayerStat.onStatChanged += handleOnStatChanged;
+		DataStore.balancesChanged += handleBalancesChanged;
 		colorBlock = hintButton.colors;
 		transitionData = new List<TransitionData>(1){
 			new TransitionData(new Vector3(0.7f, 0.5f, 1), arrow, arrow.GetInstanceID(), TransitionTurnBackType.WITHANIMATION, arrow.GetInstanceID().ToString(), TransitionType.POSITION, 4f, 4f, TransitionCurve.Smooth)
@@ -62,6 +63,12 @@ using System.Collections;
 	private void handleGameSuccessful(){
 		swipeObject.SetActive(false);
 		toAnimate = false;
+	}
+
+	private void handleBalancesChanged(){
+		hintCount = Math.Max(0, (int)DataStore.instance.getItem(DataKey.UNDOS_CURRENCY_ID) - (int)DataStore.instance.getItem(DataKey.UNDOS_SPENT_ID));
+		hintText.text = hintCount.ToString();
+		checkAndSetHintButtonState();
 	}
 
 	private void handleGameStarted(){

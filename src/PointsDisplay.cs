@@ -55,9 +55,9 @@ public class PointsDisplay : MonoBehaviour
 
         if (!isAnimating)
         {
-            isAnimating = true;
             if (gameObject.activeInHierarchy)
             {
+                isAnimating = true;
                 StartCoroutine(doAnimation(points));
             }
         }

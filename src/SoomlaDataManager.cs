@@ -178,9 +178,9 @@ public class SoomlaDataManager : DataManager {
 
 	public override bool deleteData(string key) {
 		string value = loadStringData(key, false);
+		removeFromMap(key);
 
 		if (!string.IsNullOrEmpty(value)) {
-			removeFromMap(key);
 			KeyValueStorage.DeleteKeyValue(key);
 			return true;
 		}

@@ -29,6 +29,12 @@ public class AdTests : GameTest
 		Run("tap FreeHintButton");
 		Assert.Contains("BuyUndosPopUp/Hints = 2", Run("show"));
 		Assert.Equal(undos + 2, DataStore.instance.getItem(DataKey.UNDOS_CURRENCY_ID));
+		// the hints are there to take in the level they were watched for
+		Run("tap ReturnButton");
+		Assert.Contains("Game/HintButton/Count = 2", Run("show"));
+		Run("tap HintButton");
+		Assert.Contains("Game/HintButton/Count = 1", Run("show"));
+		Assert.Equal(undos + 1, DataStore.instance.getItem(DataKey.UNDOS_SPENT_ID));
 	}
 
 	[Fact]

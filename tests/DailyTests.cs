@@ -44,10 +44,10 @@ public class DailyTests : GameTest
 	[Fact]
 	public void todaysPremiumDailyPlaysAfterAVideoReportsTheDailyScoreAndMovesToYesterdayOnANewDay()
 	{
+		// the first run, where today's dailies are new, and yesterday's unplayed
 		Run("tap English");
-		// swipes need the tutorial level won
-		DataManager.instance.saveData(DataKey.TUTORIAL_NOT_FIRST_TIME, true, true);
-		Start();
+		winTheTutorialLevel();
+		Run("tap QuitToMenuButton");
 		waitForDailyLevels();
 		Run("tap PlayButton");
 		Run("tap DailyPackButton");
@@ -61,6 +61,13 @@ public class DailyTests : GameTest
 		int stars = played.getMaxStarsEarnt();
 		Assert.True(stars > 0);
 		Assert.Contains("Play Games: score " + played.getMaxPointsEarnt() + " posted to " + ProgressConstant.LEADERBOARD_DAILY, won);
+		// yesterday's free daily keeps a record of its own and pays its points
+		Run("tap QuitToLevelMenuButton");
+		Run("tap Level0");
+		Run("tap PlayLevelButton");
+		long points = DataStore.instance.getItem(DataKey.POINTS_CURRENCY_ID);
+		solve();
+		Assert.Equal(points + GenericLevel.getLevel("DAILY_0").getMaxPointsEarnt(), DataStore.instance.getItem(DataKey.POINTS_CURRENCY_ID));
 
 		// A day later as far as the game can tell: the last day it saved (here and in the cloud save) is yesterday.
 		DataManager.instance.saveData(DataKey.TODAY_LEVEL, DataManager.instance.getData<string>(DataKey.YESTERDAY_LEVEL), true);

@@ -83,6 +83,14 @@ public abstract class GameTest : IDisposable
 		return log + Run("wait 3");
 	}
 
+	/// <summary>The first run's level 0 from the main menu: the tutorial's four guided swipes, then won by x 2 and - 1.</summary>
+	protected void winTheTutorialLevel()
+	{
+		foreach (string command in new[] { "tap PlayButton", "tap StandardPackButton", "tap Level0", "wait 3", "tap ReturnButton", "wait 2",
+			"swipe up", "wait 1", "swipe down", "wait 1", "swipe right", "wait 1", "swipe left", "wait 2", "swipe right", "swipe up", "wait 3" })
+			Run(command);
+	}
+
 	public void Dispose()
 	{
 		Engine.Reset();

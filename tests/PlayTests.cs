@@ -9,7 +9,8 @@ public class PlayTests : GameTest
 	[Fact]
 	public void aLevelShowsItsPreviewThenEachSwipeAppliesItsOperationAndAFailedResultLeavesTheNumber()
 	{
-		winTheGuidedFirstLevel();
+		Run("tap English");
+		winTheTutorialLevel();
 		Run("tap QuitToLevelMenuButton");
 		Assert.Equal(MainCameraScreen.LEVELPACKSTANDARD, MainCamera.getScreen());
 		Run("tap Level0");
@@ -48,7 +49,8 @@ public class PlayTests : GameTest
 	[Fact]
 	public void aWinGivesStarsAndPointsKeepsTheBestsAndLeadsToTheNextOrPreviousLevelARetryOrTheMenu()
 	{
-		winTheGuidedFirstLevel();
+		Run("tap English");
+		winTheTutorialLevel();
 		bool sparkled = false;
 		for (int waited = 0; waited < 7; waited++)
 		{
@@ -96,24 +98,32 @@ public class PlayTests : GameTest
 		Run("wait 5");
 		Run("swipe right");
 		Run("swipe up");
-		Run("wait 10");
+		// quit as soon as the win shows, before its points count up: the next win still counts up its own
+		Run("wait 3");
 		Run("tap QuitToMenuButton");
 		Assert.Equal(MainCameraScreen.MAINMENU, MainCamera.getScreen());
+		Run("tap PlayButton");
+		Run("tap StandardPackButton");
+		Run("tap Level1");
+		Run("tap PlayLevelButton");
+		long best = long.Parse(value(solve() + Run("wait 7") + Run("show"), "GameWinPopUp/Points"));
+		Assert.True(best > 15);
 
 		// the bests kept: the faster replays of level 0 gave 24 points, 2 more than its first win
 		Start();
 		Assert.Equal(3, GenericLevel.getLevel("FREE_0").getMaxStarsEarnt());
 		Assert.Equal(24, GenericLevel.getLevel("FREE_0").getMaxPointsEarnt());
-		Assert.Equal(2, GenericLevel.getLevel("FREE_1").getMaxStarsEarnt());
-		Assert.Equal(15, GenericLevel.getLevel("FREE_1").getMaxPointsEarnt());
-		Assert.Equal(5, DataStore.instance.getItem(DataKey.STARS_CURRENCY_ID));
-		Assert.Equal(24 + 15, DataStore.instance.getItem(DataKey.POINTS_CURRENCY_ID));
+		Assert.Equal(3, GenericLevel.getLevel("FREE_1").getMaxStarsEarnt());
+		Assert.Equal(best, GenericLevel.getLevel("FREE_1").getMaxPointsEarnt());
+		Assert.Equal(6, DataStore.instance.getItem(DataKey.STARS_CURRENCY_ID));
+		Assert.Equal(24 + best, DataStore.instance.getItem(DataKey.POINTS_CURRENCY_ID));
 	}
 
 	[Fact]
 	public void theGameIsLostWhenTheTimeRunsOutAndCanBeRetried()
 	{
-		winTheGuidedFirstLevel();
+		Run("tap English");
+		winTheTutorialLevel();
 		Run("tap NextButton");
 		Run("wait 2");
 		Run("tap PlayLevelButton");
@@ -131,7 +141,8 @@ public class PlayTests : GameTest
 	[Fact]
 	public void aHintShowsTheNextMoveOfAShortestPathUntilNoneAreLeftOrThereIsNoPath()
 	{
-		winTheGuidedFirstLevel();
+		Run("tap English");
+		winTheTutorialLevel();
 		Run("tap NextButton");
 		Run("wait 2");
 		Run("tap PlayLevelButton");
@@ -171,38 +182,6 @@ public class PlayTests : GameTest
 		string none = Run("show");
 		Assert.Contains("popups: BuyUndosPopUp", none);
 		Assert.Contains("BuyUndosPopUp/Hints = 0", none);
-		Run("tap FreeHintButton");
-		Assert.Contains("BuyUndosPopUp/Hints = 2", Run("wait 2") + Run("show"));
-		Run("tap ReturnButton");
-
-		// in the next game the two hints are there to take
-		Run("tap MenuButton");
-		Run("tap MenuRetryButton");
-		Run("wait 5");
-		Run("tap HintButton");
-		Assert.NotNull(hinted());
-		Assert.Equal("1", value(Run("show"), "Game/HintButton/Count"));
-	}
-
-	// The first run's way in: the language, then level 0 with the tutorial's four guided swipes, won by x 2 and - 1.
-	void winTheGuidedFirstLevel()
-	{
-		Run("tap English");
-		Run("tap PlayButton");
-		Run("tap StandardPackButton");
-		Run("tap Level0");
-		Run("wait 3");
-		Run("tap ReturnButton");
-		Run("wait 2");
-		foreach (string direction in new[] { "up", "down", "right", "left" })
-		{
-			Run("swipe " + direction);
-			Run("wait 1");
-		}
-		Run("wait 1");
-		Run("swipe right");
-		Run("swipe up");
-		Run("wait 3");
 	}
 
 	// The centre number and the moves after a swipe.

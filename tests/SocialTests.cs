@@ -34,6 +34,8 @@ public class SocialTests : GameTest
 		Assert.Contains("Social/FBSignButton/SignOut = Sign out", signedIn);
 		Assert.DoesNotContain("[Social/LikeButton] (off)", signedIn);
 		Assert.NotNull(find<ProfilePicDisplay>().profilePic.sprite);
+		// the cloud save that a win or a purchase makes, from before the like
+		CloudDataStore.instance.saveState(DataManager.instance.getMap());
 
 		Run("tap LikeButton");
 		Run("tap ConfirmLikeButton");
@@ -51,9 +53,10 @@ public class SocialTests : GameTest
 		Assert.DoesNotContain("Social/Level1/Locked", shown);
 		Assert.Contains("Social/Level2/Locked", shown);
 
-		// The like is kept as Facebook keeps it: signing in again after a restart finds it.
+		// The like is kept over the older cloud save, and as Facebook keeps it: signing in again after a restart finds it.
 		Start();
 		Run("tap SocialButton");
+		Assert.DoesNotContain("Social/Level0/Locked", Run("show"));
 		Run("tap FBSignButton");
 		string signedOut = Run("show");
 		Assert.Contains("Social/FBSignButton/SignIn = Sign in", signedOut);
