@@ -35,21 +35,6 @@ public static class Kit
 		return t.gameObject;
 	}
 
-	/// <summary>Sets a serialized field (public or private) the way the inspector does.</summary>
-	public static T Set<T>(this T target, string field, object value) where T : Component
-	{
-		for (var type = target.GetType(); type != null; type = type.BaseType)
-		{
-			var f = type.GetField(field, Fields);
-			if (f != null)
-			{
-				f.SetValue(target, value);
-				return target;
-			}
-		}
-		throw new MissingFieldException(target.GetType().Name, field);
-	}
-
 	/// <summary>Wires the Button on go to call the named method of the script on go (or on the given one).</summary>
 	public static Button Click(this GameObject go, string method, Component script = null)
 	{

@@ -1,10 +1,7 @@
-/// <summary>
-/// What the value reported for a Progress counts.
-/// </summary>
 public enum ProgressUnit
 {
-    NONE,
-    STARS,
-    POINTS,
-    SECONDS
+	NONE,
+	STARS,
+	POINTS,
+	SECONDS
 }

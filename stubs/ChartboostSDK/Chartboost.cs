@@ -4,7 +4,6 @@
 // next one, as the SDK does with auto-caching on. Its state lives on a hidden object, so a fresh
 // scene starts with a fresh SDK.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -112,16 +111,5 @@ namespace ChartboostSDK
 		internal readonly HashSet<CBLocation> cached = new HashSet<CBLocation>();
 		internal readonly HashSet<CBLocation> loading = new HashSet<CBLocation>();
 		internal bool viewVisible;
-
-		internal void nextFrame(Action action)
-		{
-			StartCoroutine(run(action));
-		}
-
-		private static IEnumerator run(Action action)
-		{
-			yield return null;
-			action();
-		}
 	}
 }

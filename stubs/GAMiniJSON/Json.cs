@@ -102,10 +102,6 @@ namespace GAMiniJSON
 				writer.WriteNumberValue((float)value);
 			} else if (value is double) {
 				writer.WriteNumberValue((double)value);
-			} else if (value is decimal) {
-				writer.WriteNumberValue((decimal)value);
-			} else if (value is ulong) {
-				writer.WriteNumberValue((ulong)value);
 			} else if (value is sbyte || value is byte || value is short || value is ushort || value is int || value is uint || value is long) {
 				writer.WriteNumberValue(Convert.ToInt64(value));
 			} else {

@@ -3,7 +3,6 @@
 // frame, calls back Finished and readies the next one. Showing with no ad ready calls back Failed.
 // Its state lives on a hidden object, so a fresh scene starts with fresh ads.
 using System;
-using System.Collections;
 
 namespace UnityEngine.Advertisements
 {
@@ -75,18 +74,7 @@ namespace UnityEngine.Advertisements
 
 		internal void readyNext()
 		{
-			nextFrame(() => ready = true);
-		}
-
-		internal void nextFrame(Action action)
-		{
-			StartCoroutine(run(action));
-		}
-
-		private static IEnumerator run(Action action)
-		{
-			yield return null;
-			action();
+			this.nextFrame(() => ready = true);
 		}
 	}
 }

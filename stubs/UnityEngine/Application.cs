@@ -1,6 +1,6 @@
 // Plain stand-in for Unity's Application, Screen and Time (UnityEngine): no renderer/physics; only what the game's scripts use.
 namespace UnityEngine {
-	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
 	public static class Application {
 		public static int targetFrameRate = -1;
@@ -25,7 +25,6 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float deltaTime { get { return Engine.FrameTime; } }
-		public static float time { get { return (float)Engine.time; } }
 		public static float timeSinceLevelLoad { get { return (float)Engine.time; } }
 	}
 }

@@ -28,7 +28,3 @@ namespace UnityEngine {
 		}
 	}
 }
-
-namespace UnityEngine.Assertions {
-	public static class Assert { }
-}

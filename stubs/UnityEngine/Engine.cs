@@ -42,7 +42,7 @@ namespace UnityEngine {
 			return list.OrderBy(b => order.TryGetValue(b.GetType(), out int i) ? i : int.MaxValue).ToList();
 		}
 
-		// One frame of 1/60 s: Start, FixedUpdate, Update, coroutines, LateUpdate, OnGUI, end-of-frame coroutines.
+		// One frame of 1/60 s: Start, FixedUpdate, Update, coroutines, OnGUI, end-of-frame coroutines.
 		public static void Step() {
 			inFrame = true;
 			frame++;
@@ -53,7 +53,6 @@ namespace UnityEngine {
 			Pass(all, "FixedUpdate");
 			Pass(all, "Update");
 			Coroutines.ResumeFrame();
-			Pass(all, "LateUpdate");
 			Pass(all, "OnGUI");
 			Coroutines.ResumeEndOfFrame();
 			Input.EndFrame();

@@ -1,6 +1,6 @@
 // Plain stand-in for Unity's renderers, audio, fonts and textures (UnityEngine): no renderer/physics, no sound; data only.
 namespace UnityEngine {
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+	public enum FontStyle { Normal }
 
 	public class Material : Object { }
 
@@ -56,12 +56,6 @@ namespace UnityEngine {
 	}
 
 	public class Sprite : Object {
-		public Texture2D texture { get; private set; }
-		public Rect rect { get; private set; }
-		public Vector2 pivot { get; private set; }
-
-		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) {
-			return new Sprite { texture = texture, rect = rect, pivot = pivot };
-		}
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return new Sprite(); }
 	}
 }

@@ -1,6 +1,6 @@
 // Plain stand-in for Unity's Camera and physics types (UnityEngine): no renderer/physics; values only.
 namespace UnityEngine {
-	public enum ForceMode2D { Force, Impulse }
+	public enum ForceMode2D { Impulse }
 
 	public class Camera : Behaviour {
 		public bool orthographic;
@@ -36,13 +36,13 @@ namespace UnityEngine {
 	}
 
 	public class Rigidbody2D : Component {
-		public float mass = 1;
 		public float gravityScale = 1;
 		public float rotation;
 		public Vector2 velocity;
 
+		// A mass of 1: an impulse adds to the velocity.
 		public void AddForce(Vector2 force, ForceMode2D mode) {
-			velocity = velocity + force / mass * (mode == ForceMode2D.Impulse ? 1 : Time.deltaTime);
+			velocity = velocity + force;
 		}
 	}
 }

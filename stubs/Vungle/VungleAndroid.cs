@@ -3,8 +3,6 @@
 // plays it to the end (onAdStartedEvent now, onAdViewedEvent with the whole length watched on the
 // next frame) and caches the next one. Its state lives on a hidden object, so a fresh scene starts
 // with a fresh plugin.
-using System;
-using System.Collections;
 using UnityEngine;
 
 public static class VungleAndroid
@@ -56,21 +54,10 @@ internal class VungleState : MonoBehaviour
 
 	internal void cacheNext()
 	{
-		nextFrame(() =>
+		this.nextFrame(() =>
 		{
 			available = true;
 			Vungle.cachedAdAvailable();
 		});
-	}
-
-	internal void nextFrame(Action action)
-	{
-		StartCoroutine(run(action));
-	}
-
-	private static IEnumerator run(Action action)
-	{
-		yield return null;
-		action();
 	}
 }

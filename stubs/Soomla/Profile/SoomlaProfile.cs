@@ -62,9 +62,7 @@ namespace Soomla.Profile
 		public static void UpdateStoryDialog(Provider provider, string message, string name, string caption, string description,
 			string link, string picture, string payload = "", object reward = null)
 		{
-			post(provider, payload, new Dictionary<string, string> {
-				{"provider", provider.ToString()}, {"message", message}, {"name", name}, {"caption", caption}, {"description", description}, {"link", link}, {"picture", picture}
-			});
+			UpdateStory(provider, message, name, caption, description, link, picture, payload, reward);
 		}
 
 		private static void post(Provider provider, string payload, Dictionary<string, string> story)

@@ -5,14 +5,12 @@ namespace Soomla.Store
 	public abstract class PurchasableVirtualItem
 	{
 		public string Name;
-		public string Description;
 		public string ItemId;
 		public PurchaseType PurchaseType;
 
 		protected PurchasableVirtualItem(string name, string description, string itemId, PurchaseType purchaseType)
 		{
 			Name = name;
-			Description = description;
 			ItemId = itemId;
 			PurchaseType = purchaseType;
 		}

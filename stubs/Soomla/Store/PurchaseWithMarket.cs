@@ -12,16 +12,13 @@ namespace Soomla.Store
 		}
 
 		/// <summary>
-		/// Raises OnMarketPurchaseStarted, asks the market, then raises OnMarketPurchase when it was
-		/// paid or OnMarketPurchaseCancelled when not.
+		/// Raises OnMarketPurchaseStarted, asks the market, then raises OnMarketPurchase when it was paid.
 		/// </summary>
 		internal override void Buy(PurchasableVirtualItem item)
 		{
 			StoreEvents.invokeMarketPurchaseStarted(item);
 			if (SoomlaStore.Market.Purchase(MarketItem)) {
 				StoreEvents.invokeMarketPurchase(item, string.Empty);
-			} else {
-				StoreEvents.invokeMarketPurchaseCancelled(item);
 			}
 		}
 	}

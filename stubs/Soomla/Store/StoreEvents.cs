@@ -10,7 +10,6 @@ namespace Soomla.Store
 		public static event Action<PurchasableVirtualItem> OnMarketPurchaseStarted;
 		/// <summary>A paid (or restored) market purchase: the item and the payload.</summary>
 		public static event Action<PurchasableVirtualItem, string> OnMarketPurchase;
-		public static event Action<PurchasableVirtualItem> OnMarketPurchaseCancelled;
 
 		internal static void invokeSoomlaStoreInitialized()
 		{
@@ -30,13 +29,6 @@ namespace Soomla.Store
 		{
 			if (OnMarketPurchase != null) {
 				OnMarketPurchase(item, payload);
-			}
-		}
-
-		internal static void invokeMarketPurchaseCancelled(PurchasableVirtualItem item)
-		{
-			if (OnMarketPurchaseCancelled != null) {
-				OnMarketPurchaseCancelled(item);
 			}
 		}
 	}
