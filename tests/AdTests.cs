@@ -51,9 +51,8 @@ public class AdTests : GameTest
 		Assert.Equal("DAILY_3", GenericLevel.getCurrentLevelID());
 
 		// a player past the tutorial with the stars of level 5, the level before the first premium one
-		DataManager.instance.saveData(DataKey.TUTORIAL_NOT_FIRST_TIME, true, true);
 		DataStore.instance.giveItem(DataKey.STARS_CURRENCY_ID, 6);
-		Start();
+		startPastTheTutorial();
 		Run("tap PlayButton");
 		Run("tap StandardPackButton");
 		Run("tap Level5");

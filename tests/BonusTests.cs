@@ -7,11 +7,11 @@ public class BonusTests : GameTest
 	[Fact]
 	public void aRankUpBringsTheBonusRoundWhosePointsTimesTheMultiplierGoToThePlayer()
 	{
-		// 100 points and the 21 of the first level pass the next rank's 117.
+		// 100 points and the 22 of the first level pass the next rank's 117.
 		DataStore.instance.giveItem(DataKey.POINTS_CURRENCY_ID, 100);
-		foreach (string command in new[] { "tap English", "tap PlayButton", "tap StandardPackButton", "tap Level0", "wait 3", "tap ReturnButton",
-			"wait 3", "swipe up", "wait 2", "swipe down", "wait 2", "swipe right", "wait 2", "swipe left", "wait 3", "swipe right", "wait 1", "swipe up", "wait 8" })
-			Run(command);
+		Run("tap English");
+		winTheTutorialLevel();
+		Run("wait 5");
 		Assert.Contains("popups: BonusLevelInfoPopUp", Run("show"));
 		Run("tap BonusPlayButton");
 
@@ -56,6 +56,8 @@ public class BonusTests : GameTest
 	{
 		int number = int.Parse(Regex.Match(shown, @"NumberDisplayButton/Number = (\d+)").Groups[1].Value);
 		BonusTargetData left = BonusLevelHandler.instance.targetData[TouchDirection.Left];
-		return Helpers.checkDivisibilityCondition(number, left.getCheckType(), left.getDivisor()) == correct ? "left" : "right";
+		// the left target takes the multiples of its divisor when it checks for EQUALS, the others when NOTEQUALS
+		bool multiple = number % left.getDivisor() == 0;
+		return (multiple == (left.getCheckType() == ConditionCheckType.EQUALS)) == correct ? "left" : "right";
 	}
 }

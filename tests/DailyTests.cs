@@ -42,19 +42,17 @@ public class DailyTests : GameTest
 	}
 
 	[Fact]
-	public void todaysPremiumDailyPlaysAfterAVideoReportsTheDailyScoreAndMovesToYesterdayOnANewDay()
+	public void todaysPremiumDailyReportsItsScoreYesterdaysFreeOnePaysItsOwnAndTodayMovesToYesterdayOnANewDay()
 	{
-		// the first run, where today's dailies are new, and yesterday's unplayed
+		// the first run, where today's dailies are new and yesterday's unplayed, with the premium licence (StoreTests buys it)
 		Run("tap English");
+		DataStore.instance.giveNonConsItem(DataKey.PREMIUM_LICENSE_NONCONS_PRODUCT_ID);
 		winTheTutorialLevel();
 		Run("tap QuitToMenuButton");
 		waitForDailyLevels();
 		Run("tap PlayButton");
 		Run("tap DailyPackButton");
 		Run("tap Level3");
-		Assert.Contains("popups: DailyPremiumPopUp", Run("show"));
-		Run("tap WatchAdButton");
-		Assert.Contains("popups: LevelInfoPopUp", Run("show"));
 		Run("tap PlayLevelButton");
 		string won = solve() + Run("wait 7");
 		GenericLevel played = GenericLevel.getLevel("DAILY_3");
@@ -104,13 +102,12 @@ public class DailyTests : GameTest
 	{
 		Run("tap English");
 		// levels 0 to 50 won before, the tutorial among them
-		DataManager.instance.saveData(DataKey.TUTORIAL_NOT_FIRST_TIME, true, true);
 		for (int n = 0; n <= 50; n++)
 		{
 			GenericLevel.getLevel("FREE_" + n).incrementReplayCount();
 			GenericLevel.getLevel("FREE_" + n).setMaxStarsEarnt(3);
 		}
-		Start();
+		startPastTheTutorial();
 		Run("tap PlayButton");
 		Run("tap StandardPackButton");
 		Run("tap Level52");

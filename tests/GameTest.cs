@@ -91,6 +91,13 @@ public abstract class GameTest : IDisposable
 			Run(command);
 	}
 
+	/// <summary>A new launch of a player who has seen the first level's guide: levels then play as any level does.</summary>
+	protected void startPastTheTutorial()
+	{
+		DataManager.instance.saveData(DataKey.TUTORIAL_NOT_FIRST_TIME, true, true);
+		Start();
+	}
+
 	public void Dispose()
 	{
 		Engine.Reset();

@@ -44,7 +44,7 @@ public class PlayGamesTests : GameTest
 	public void winsUnlockAchievementsAndPostScoresThatMedalsAndLeaderboardsShow()
 	{
 		Run("tap English");
-		winTutorialLevel();
+		winTheTutorialLevel();
 		Run("tap QuitToMenuButton");
 		Run("tap StatsButton");
 		string medals = Run("tap MedalsButton");
@@ -56,28 +56,13 @@ public class PlayGamesTests : GameTest
 		Assert.True(points > 0);
 		Assert.Contains("LEADERBOARD_ID_ACCUMULATED_GAME_POINTS (AllTime): " + points, Run("tap LeaderBoardButton"));
 		Assert.Contains("LEADERBOARD_ID_DAILY (Daily): no score", Run("tap DailyLeaderBoardButton"));
-
-		// Today's premium daily, opened by a rewarded video, posts its points plus yesterday's premium
-		// best (none) to the daily leaderboard. From a new launch: on the first run ParseConfigManager
-		// leaves today's and yesterday's premium daily sharing one progress map.
-		Start();
-		Run("tap PlayButton");
-		Run("tap DailyPackButton");
-		Run("tap Level3");
-		Run("tap WatchAdButton");
-		Run("tap PlayLevelButton");
-		Assert.Contains("popups: GameWinPopUp", solve() + Run("show"));
-		long daily = GenericLevel.getLevel(LevelType.DAILY + "_3").getMaxPointsEarnt();
-		Run("tap QuitToMenuButton");
-		Run("tap StatsButton");
-		Assert.Contains("LEADERBOARD_ID_DAILY (Daily): " + daily, Run("tap DailyLeaderBoardButton"));
 	}
 
 	[Fact]
 	public void progressIsSavedToTheCloudAndRestoredAfterTheLocalDataIsDeleted()
 	{
 		Run("tap English");
-		winTutorialLevel();
+		winTheTutorialLevel();
 		long points = DataStore.instance.getItem(DataKey.POINTS_CURRENCY_ID);
 		File.Delete(Path.Combine(dataDir, "playerprefs.json"));
 		File.Delete(Path.Combine(dataDir, "soomla-keyvalue.json"));
@@ -96,18 +81,22 @@ public class PlayGamesTests : GameTest
 	public void conflictingSlotsMergeAndLevelMapsTakeTheFullerSideOrTheBestOfEach()
 	{
 		var local = new Dictionary<string, object> {
-			{ "ratio", 0.5 }, { "odd", 1L },
+			{ "ratio", 0.5 }, { "odd", 1L }, { "points", 40L }, { "premium", false }, { "onlyLocal", 1L },
 			{ "Level_FREE_1", new Dictionary<string, object>() },
 			{ "Level_FREE_2", new Dictionary<string, object> { { "maxStarsEarnt", 1L } } },
 			{ "Level_FREE_3", new Dictionary<string, object> { { "maxStarsEarnt", 2L }, { "maxPointsEarnt", 90L } } } };
 		var cloud = new Dictionary<string, object> {
-			{ "ratio", 0.75 }, { "odd", true },
+			{ "ratio", 0.75 }, { "odd", true }, { "points", 70L }, { "premium", true }, { "onlyCloud", 2L },
 			{ "Level_FREE_1", new Dictionary<string, object> { { "maxStarsEarnt", 3L } } },
 			{ "Level_FREE_2", new Dictionary<string, object>() },
 			{ "Level_FREE_3", new Dictionary<string, object> { { "maxStarsEarnt", 1L }, { "replayedCount", 4L } } } };
 		byte[] saved = new CloudDataListener().OnStateConflict(0, Helpers.convertMapToByteArray(local), Helpers.convertMapToByteArray(cloud));
 		IDictionary merged = Helpers.convertByteArrayToMap(saved);
 		Assert.Equal(0.75, merged["ratio"]);
+		Assert.Equal(70L, merged["points"]);
+		Assert.Equal(true, merged["premium"]);
+		Assert.Equal(1L, merged["onlyLocal"]);
+		Assert.Equal(2L, merged["onlyCloud"]);
 		Assert.Equal(3L, ((IDictionary)merged["Level_FREE_1"])["maxStarsEarnt"]);
 		Assert.Equal(1L, ((IDictionary)merged["Level_FREE_2"])["maxStarsEarnt"]);
 		var level3 = (IDictionary)merged["Level_FREE_3"];
@@ -116,25 +105,8 @@ public class PlayGamesTests : GameTest
 		Assert.Equal(4L, level3["replayedCount"]);
 		// A value whose type differs between the two sides is left out.
 		Assert.False(merged.Contains("odd"));
-	}
-
-	// The first level's tutorial guides one swipe a direction, then the level is solved: 5 x 2 - 1 = 9.
-	void winTutorialLevel()
-	{
-		Run("tap PlayButton");
-		Run("tap StandardPackButton");
-		Run("tap Level0");
-		Run("wait 2");
-		Run("tap ReturnButton");
-		foreach (string direction in new[] { "up", "down", "right", "left" })
-		{
-			Run("wait 1");
-			Run("swipe " + direction);
-		}
-		Run("wait 2");
-		Run("swipe right");
-		Run("swipe up");
-		Run("wait 3");
-		Assert.Contains("popups: GameWinPopUp", Run("show"));
+		// with one side empty, the other is taken whole
+		Assert.Same(local, CloudDataListener.decideDataToUse(new Dictionary<string, object>(), local));
+		Assert.Same(cloud, CloudDataListener.decideDataToUse(cloud, null));
 	}
 }

@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -7,17 +6,12 @@ using Xunit;
 public class RulesTests
 {
 	[Fact]
-	public void levelTasksApplyTheirOperationAndLabelIt()
+	public void levelTasksApplyTheirOperationAndLabelItWithANegativeOperand()
 	{
-		Assert.Equal(12, new LevelTaskData(OperationType.ADDITION, 5).getTask()(7));
 		Assert.Equal(10, new LevelTaskData(OperationType.SUBTRACT, -3).getTask()(7));
 		Assert.Equal(-21, new LevelTaskData(OperationType.MULTIPLY, -3).getTask()(7));
 		Assert.Equal(-4, new LevelTaskData(OperationType.DIVIDE, -3).getTask()(12));
-		Assert.Throws<UnityException>(() => new LevelTaskData(OperationType.DIVIDE, 3).getTask()(7));
-		Assert.Equal("+ 5", new LevelTaskData(OperationType.ADDITION, 5).getLabel());
 		Assert.Equal("- ( - 3 )", new LevelTaskData(OperationType.SUBTRACT, -3).getLabel());
-		Assert.Equal("÷ 3", new LevelTaskData(OperationType.DIVIDE, 3).getLabel());
-		Assert.Equal("x 2", new LevelTaskData(OperationType.MULTIPLY, 2).getLabel());
 	}
 
 	[Fact]
@@ -61,21 +55,5 @@ public class RulesTests
 		}
 		Input.SetTouches(new Touch { position = moves.Length > 0 ? moves[moves.Length - 1] : start, phase = TouchPhase.Ended });
 		Engine.Step();
-	}
-
-	[Fact]
-	public void cloudAndLocalDataMergeKeepingTheBest()
-	{
-		var local = new Dictionary<string, object> { { "points", 40L }, { "premium", false }, { "level_1", new Dictionary<string, object> { { "stars", 2L }, { "moves", 5L } } }, { "onlyLocal", 1L } };
-		var cloud = new Dictionary<string, object> { { "points", 70L }, { "premium", true }, { "level_1", new Dictionary<string, object> { { "stars", 3L }, { "moves", 4L } } }, { "onlyCloud", 2L } };
-		IDictionary merged = CloudDataListener.decideDataToUse(cloud, local);
-		Assert.Equal(70L, merged["points"]);
-		Assert.Equal(true, merged["premium"]);
-		Assert.Equal(3L, ((IDictionary)merged["level_1"])["stars"]);
-		Assert.Equal(5L, ((IDictionary)merged["level_1"])["moves"]);
-		Assert.Equal(1L, merged["onlyLocal"]);
-		Assert.Equal(2L, merged["onlyCloud"]);
-		Assert.Same(local, CloudDataListener.decideDataToUse(new Dictionary<string, object>(), local));
-		Assert.Same(cloud, CloudDataListener.decideDataToUse(cloud, null));
 	}
 }

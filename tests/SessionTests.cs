@@ -8,7 +8,8 @@ public class SessionTests : GameTest
 	[Fact]
 	public void theMenuButtonPausesTheClockAndOffersResumeRetryQuitAndTheSoundStateKeptAfterARestart()
 	{
-		skipTutorialLevel();
+		Run("tap English");
+		startPastTheTutorial();
 		play();
 		Run("tap MenuButton");
 		string paused = Run("show");
@@ -55,7 +56,8 @@ public class SessionTests : GameTest
 	[Fact]
 	public void pointsRaiseTheRankWithItsAnimationAndTheStatsPopupShowsRankPointsAndTarget()
 	{
-		skipTutorialLevel();
+		Run("tap English");
+		startPastTheTutorial();
 		// points as the bonus round gives them
 		DataStore.instance.giveItem(DataKey.POINTS_CURRENCY_ID, 100);
 		Assert.Contains("UICanvas/PlayerLevel/Points = 100", Run("wait 7") + Run("show"));
@@ -128,14 +130,6 @@ public class SessionTests : GameTest
 		Assert.DoesNotContain("Instruction", again);
 		Run("tap Level0");
 		Assert.Contains("popups: LevelInfoPopUp", Run("show"));
-	}
-
-	// The first level's guide already seen: it then plays as any level does.
-	void skipTutorialLevel()
-	{
-		Run("tap English");
-		DataManager.instance.saveData(DataKey.TUTORIAL_NOT_FIRST_TIME, true, true);
-		Start();
 	}
 
 	// Level 0 (5 to 9 by -1, +1, ÷2, x2) from the main menu, until its swipes are on.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Facebook;
-using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
@@ -86,13 +85,13 @@ public class SocialTests : GameTest
 	[Fact]
 	public void thePremiumNewsSignsInToFacebookAndPostsOnceBought()
 	{
-		SoomlaStore.Market = new PayingMarket();
 		Run("tap English");
 		Run("tap PlayButton");
 		Run("tap DailyPackButton");
 		Run("tap Level1");
 		Run("tap GoPremiumButton");
-		Run("tap BuyPremiumButton");
+		// the licence as a paid purchase gives it (StoreTests buys it)
+		DataStore.instance.giveNonConsItem(DataKey.PREMIUM_LICENSE_NONCONS_PRODUCT_ID);
 		Assert.Contains("[PremiumLockedPopUp/SharePremiumButton]", Run("show"));
 		Run("tap SharePremiumButton");
 		Assert.True(FBManager.instance.signedIn);
@@ -123,9 +122,7 @@ public class SocialTests : GameTest
 	[Fact]
 	public void anUnlockedSocialLevelPlaysPostsItsStarsAndReturnsToTheSocialScreen()
 	{
-		// Levels take swipes once the tutorial level is done.
-		DataManager.instance.saveData(DataKey.TUTORIAL_NOT_FIRST_TIME, true, true);
-		Start();
+		startPastTheTutorial();
 		openSocialScreen();
 		Run("tap Level0");
 		Assert.Contains("screen: SOCIAL", Run("show"));

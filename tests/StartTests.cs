@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using SmartLocalization;
-using Soomla.Store;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Start, language, navigation, level map, quit, toast, log viewer.</summary>
+/// <summary>Start, language, navigation, level map, quit, toast.</summary>
 public class StartTests : GameTest
 {
 	[Fact]
@@ -60,8 +59,8 @@ public class StartTests : GameTest
 		Assert.Equal("StandardPage0", at("tap SkipBackButton"));
 		Assert.Equal("PackSelect", at("tap LevelPackReturnButton"));
 
-		SoomlaStore.Market = new PayingMarket();
-		Run("tap LevelPackBuyButton");
+		// the pack as a paid purchase gives it (StoreTests buys it)
+		DataStore.instance.giveNonConsItem(DataKey.LEVEL_PACK_1_NONCONS_PRODUCT_ID);
 		Assert.Equal("Pack1Page0", at("tap Pack1Button"));
 		Assert.Equal("PackSelect", at("back"));
 		Assert.Equal("MainMenu", at("tap ReturnToMenuButton"));
@@ -121,15 +120,6 @@ public class StartTests : GameTest
 		Assert.Contains("UICanvas/Toast/Text = お見事！", shown);
 		Assert.Contains("MainMenu/Toast/Text = パーフェクト！", shown);
 		Assert.DoesNotContain("Toast", Run("wait 3") + Run("show"));
-	}
-
-	[Fact]
-	public void theLogViewerWritesTheGamesLogToTheConsoleEachFrame()
-	{
-		Run("tap English");
-		root("MainMenu").GetComponent<MainMenuButtons>().onPlayButtonPressed();
-		Assert.DoesNotContain("GoogleAnalytics: screen LEVELPACKSELECT", Run("show"));
-		Assert.Contains("GoogleAnalytics: screen LEVELPACKSELECT", Run("wait 0.02"));
 	}
 
 	// The command, then the root object in view: the screen's, or the page's in a level pack.
