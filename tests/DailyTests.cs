@@ -8,7 +8,7 @@ using Xunit;
 /// <summary>Daily puzzles, notifications, rate prompt.</summary>
 public class DailyTests : GameTest
 {
-	// The Parse stand-in serves the days of its data file by the clock.
+	// The Parse stand-in serves today's and yesterday's puzzles by the clock.
 	static readonly DateTime today = DateTime.Now.Date;
 
 	[Fact]
@@ -140,12 +140,13 @@ public class DailyTests : GameTest
 	static bool todaysLevelsLoaded()
 	{
 		GenericLevel level = GenericLevel.getLevel("DAILY_2");
-		return level != null && today.ToString("dd-MMM-yy", CultureInfo.InvariantCulture).Equals(level.getAdditionalMap()["date"]);
+		return level != null && (today.ToString("dd-") + month(today) + today.ToString("-yy")).Equals((level.getAdditionalMap()["date"] as string).ToUpper());
 	}
 
+	// as the game shows it: June and July in full
 	static string month(DateTime day)
 	{
-		return day.ToString("MMM", CultureInfo.InvariantCulture).ToUpper();
+		return day.ToString(day.Month == 6 || day.Month == 7 ? "MMMM" : "MMM", CultureInfo.InvariantCulture).ToUpper();
 	}
 
 	static string line(string show, string path)

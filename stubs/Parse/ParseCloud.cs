@@ -2,7 +2,10 @@
 // the game calls, "getDailyLevels", answers as the game's server would, from the daily-level data
 // file dailylevels.txt beside it (copied to the output folder as Parse/dailylevels.txt). Each call is logged.
 //
-// dailylevels.txt: one line a day, "dd-MMM-yy|freeLevelJson|premiumLevelJson" (e.g. 18-Dec-26).
+// dailylevels.txt: one puzzle pair a line, "freeLevelJson|premiumLevelJson", with no dates. A day gets
+// the pair of its number (days since 1 Dec 2026, modulo the count of pairs), so consecutive days differ
+// and a day always gets the same pair, and the stand-in writes the day into each level's "date" as the
+// game reads it: dd-MMM-yy, with June and July in full (TomorrowDateDisplay), e.g. 18-Dec-26, 01-June-27.
 // The answer is "today+++yesterday", each day as "free---premium".
 using System;
 using System.Collections.Generic;
@@ -15,8 +18,8 @@ namespace Parse
 {
     public static class ParseCloud
     {
-        private const string dateFormat = "dd-MMM-yy";
-        private static Dictionary<string, string> dailyLevels;
+        private static readonly DateTime firstDay = new DateTime(2026, 12, 1);
+        private static string[][] dailyLevels;
 
         public static Task<T> CallFunctionAsync<T>(string name, IDictionary<string, object> parameters)
         {
@@ -50,28 +53,24 @@ namespace Parse
 
         private static string dayEntry(DateTime day)
         {
-            string key = day.ToString(dateFormat, CultureInfo.InvariantCulture);
-            string entry;
-            if (!dailyLevels.TryGetValue(key, out entry))
-            {
-                throw new InvalidOperationException("No daily levels for " + key);
-            }
-            return entry;
+            string[] pair = dailyLevels[((day - firstDay).Days % dailyLevels.Length + dailyLevels.Length) % dailyLevels.Length];
+            string date = "{\"date\":\"" + day.ToString(day.Month == 6 || day.Month == 7 ? "dd-MMMM-yy" : "dd-MMM-yy", CultureInfo.InvariantCulture) + "\",";
+            return date + pair[0].Substring(1) + "---" + date + pair[1].Substring(1);
         }
 
-        private static Dictionary<string, string> readDailyLevels()
+        private static string[][] readDailyLevels()
         {
-            Dictionary<string, string> levels = new Dictionary<string, string>();
+            List<string[]> levels = new List<string[]>();
             string path = Path.Combine(AppContext.BaseDirectory, "Parse", "dailylevels.txt");
             foreach (string line in File.ReadAllLines(path))
             {
                 string[] fields = line.Split('|');
-                if (fields.Length == 3)
+                if (fields.Length == 2)
                 {
-                    levels[fields[0]] = fields[1] + "---" + fields[2];
+                    levels.Add(fields);
                 }
             }
-            return levels;
+            return levels.ToArray();
         }
     }
 }
