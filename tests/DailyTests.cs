@@ -34,7 +34,9 @@ public class DailyTests : GameTest
 		Assert.DoesNotContain("Parse: getDailyLevels", Run("tap RefreshButton"));
 		Run("wait 30");
 		Assert.Contains("Parse: getDailyLevels", Run("tap RefreshButton"));
-		// the same day's answer stops the spinner too
+		// the same day's answer stops the spinner too, in a frame after it comes
+		for (int i = 0; i < 10 && RefreshButton.isProcessing; i++)
+			Run("wait 1");
 		Assert.False(RefreshButton.isProcessing);
 		Assert.DoesNotContain("Parse: getDailyLevels", Run("tap RefreshButton"));
 		Run("net off");
