@@ -10,7 +10,9 @@ public class AdTests : GameTest
 		// the hints given on the first run are spent
 		long undos = DataStore.instance.getItem(DataKey.UNDOS_CURRENCY_ID);
 		DataStore.instance.giveItem(DataKey.UNDOS_SPENT_ID, (int)undos);
-		openDaily();
+		Run("tap PlayButton");
+		Run("tap DailyPackButton");
+		waitForDailyLevels();
 		// today's free puzzle offers an interstitial, which no network has: nothing is shown and play goes on
 		Assert.Contains("No Interstitial ad available", Run("tap Level2"));
 		Run("tap PlayLevelButton");
@@ -41,7 +43,9 @@ public class AdTests : GameTest
 	public void aVideoOpensThePremiumDailyAndTheNextPremiumLevelFromTheWinScreen()
 	{
 		Run("tap English");
-		openDaily();
+		Run("tap PlayButton");
+		Run("tap DailyPackButton");
+		waitForDailyLevels();
 		Run("tap Level3");
 		Assert.Contains("popups: DailyPremiumPopUp", Run("show"));
 		Run("tap WatchAdButton");
@@ -72,15 +76,5 @@ public class AdTests : GameTest
 		Assert.Contains("popups: LevelInfoPopUp", premium);
 		Assert.Contains("LevelInfoPopUp/Level = 6", premium);
 		Assert.Equal("FREE_6", GenericLevel.getCurrentLevelID());
-	}
-
-	// The daily pack, once the daily levels have come from the server (on a worker thread).
-	void openDaily()
-	{
-		Run("tap PlayButton");
-		Run("tap DailyPackButton");
-		for (int i = 0; i < 30 && GenericLevel.getLevel("DAILY_3") == null; i++)
-			Run("wait 1");
-		Assert.NotNull(GenericLevel.getLevel("DAILY_3"));
 	}
 }

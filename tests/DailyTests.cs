@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.Text.RegularExpressions;
 using System.Threading;
 using UnityEngine;
 using Xunit;
@@ -29,7 +28,7 @@ public class DailyTests : GameTest
 		Assert.Contains("DailyPage0/TomorrowDate/Day = " + today.AddDays(1).ToString("dd"), pack);
 		// the countdown follows the clock
 		Thread.Sleep(1100);
-		Assert.NotEqual(line(pack, "DailyPage0/AvailableIn/Seconds"), line(Run("wait 1") + Run("show"), "DailyPage0/AvailableIn/Seconds"));
+		Assert.NotEqual(value(pack, "DailyPage0/AvailableIn/Seconds"), value(Run("wait 1") + Run("show"), "DailyPage0/AvailableIn/Seconds"));
 
 		Assert.DoesNotContain("Parse: getDailyLevels", Run("tap RefreshButton"));
 		Run("wait 30");
@@ -136,27 +135,9 @@ public class DailyTests : GameTest
 		Assert.True(Engine.QuitRequested);
 	}
 
-	// ParseConfigManager takes the server's answer on a thread-pool thread and makes the levels in a frame after it.
-	void waitForDailyLevels()
-	{
-		for (int i = 0; i < 10 && !todaysLevelsLoaded(); i++)
-			Run("wait 1");
-	}
-
-	static bool todaysLevelsLoaded()
-	{
-		GenericLevel level = GenericLevel.getLevel("DAILY_2");
-		return level != null && (today.ToString("dd-") + month(today) + today.ToString("-yy")).Equals((level.getAdditionalMap()["date"] as string).ToUpper());
-	}
-
 	// as the game shows it: June and July in full
 	static string month(DateTime day)
 	{
 		return day.ToString(day.Month == 6 || day.Month == 7 ? "MMMM" : "MMM", CultureInfo.InvariantCulture).ToUpper();
-	}
-
-	static string line(string show, string path)
-	{
-		return Regex.Match(show, "^" + Regex.Escape(path) + " = .*$", RegexOptions.Multiline).Value;
 	}
 }

@@ -83,6 +83,16 @@ public abstract class GameTest : IDisposable
 		return log + Run("wait 3");
 	}
 
+	/// <summary>
+	/// Runs frames until today's daily levels are made: ParseConfigManager takes the server's answer on a
+	/// thread-pool thread and makes them in a frame after it. Yesterday's, or none, until then.
+	/// </summary>
+	protected void waitForDailyLevels()
+	{
+		for (int i = 0; i < 15 && !((GenericLevel.getLevel("DAILY_2")?.getAdditionalMap()["date"] as string) ?? "").StartsWith(DateTime.Now.ToString("dd-")); i++)
+			Run("wait 1");
+	}
+
 	/// <summary>The first run's level 0 from the main menu: the tutorial's four guided swipes, then won by x 2 and - 1.</summary>
 	protected void winTheTutorialLevel()
 	{
