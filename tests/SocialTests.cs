@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Facebook;
+using Soomla.Store;
 using UnityEngine;
 using Xunit;
 
@@ -85,13 +86,14 @@ public class SocialTests : GameTest
 	[Fact]
 	public void thePremiumNewsSignsInToFacebookAndPostsOnceBought()
 	{
+		// the news is offered by the purchase itself, so this test buys too
+		SoomlaStore.Market = new PayingMarket();
 		Run("tap English");
 		Run("tap PlayButton");
 		Run("tap DailyPackButton");
 		Run("tap Level1");
 		Run("tap GoPremiumButton");
-		// the licence as a paid purchase gives it (StoreTests buys it)
-		DataStore.instance.giveNonConsItem(DataKey.PREMIUM_LICENSE_NONCONS_PRODUCT_ID);
+		Run("tap BuyPremiumButton");
 		Assert.Contains("[PremiumLockedPopUp/SharePremiumButton]", Run("show"));
 		Run("tap SharePremiumButton");
 		Assert.True(FBManager.instance.signedIn);
