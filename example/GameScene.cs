@@ -334,6 +334,9 @@ public static class GameScene
 		tweet.socialLevelButton = levels[3];
 		tweet.tweetButton = tweet.GetComponent<Button>();
 		tweet.tick = Pic(tweet.gameObject, "Tick");
+		// greyed until the deed is done (the untick colour of the four buttons)
+		foreach (var tick in new[] { like.tick, share.tick, invite.tick, tweet.tick })
+			tick.color = Color.grey;
 		Button<InstagramShareButton>(social).socialLevelObject = levels[4].gameObject;
 		// The sign buttons switch three children tagged "switch": [0] sign in, [1] sign out, [2] the profile picture.
 		// The picture displays sit on the sign buttons, which stay active, so they listen before the picture shows.

@@ -151,7 +151,33 @@ public static class Host
 				var button = item.Value.GetComponent<Button>();
 				if (button != null)
 					Console.WriteLine("[" + item.Key + "]" + (button.interactable ? "" : " (off)"));
+				// A picture (an Image on an object with no Text, Button or children) by its colour, one that a script
+				// of its own moves (a hand) also by the way it points; particles by their count under their emitter.
+				var image = item.Value.GetComponent<Image>();
+				if (image != null && text == null && button == null && item.Value.transform.childCount == 0 && item.Value.GetComponent<Particle>() == null)
+					Console.WriteLine(item.Key + " = " + (!image.enabled ? "hidden" : Colour(image.color)
+						+ (item.Value.GetComponents<MonoBehaviour>().Length > 1 ? " " + Pointing(item.Value.transform) : "")));
+				int particles = Children(item.Value).Count(child => child.activeSelf && child.GetComponent<Particle>() != null);
+				if (particles > 0)
+					Console.WriteLine(item.Key + " = " + particles + " particles");
 			}
+	}
+
+	// The nearest of the named colours.
+	static string Colour(Color c)
+	{
+		return typeof(Color).GetProperties(BindingFlags.Public | BindingFlags.Static).OrderBy(p =>
+		{
+			var named = (Color)p.GetValue(null);
+			return Mathf.Abs(named.r - c.r) + Mathf.Abs(named.g - c.g) + Mathf.Abs(named.b - c.b) + Mathf.Abs(named.a - c.a);
+		}).First().Name;
+	}
+
+	// The swipe direction nearest to where the object's x axis points.
+	static string Pointing(Transform t)
+	{
+		Vector3 x = t.rotation * new Vector3(1, 0, 0);
+		return directions.OrderByDescending(d => d.Value.x * x.x + d.Value.y * x.y).First().Key;
 	}
 
 	// The first visible object named so (or whose path ends so) that takes taps and carries a T.

@@ -23,8 +23,8 @@ public static class Prefabs
 		Stats();
 		Others();
 		Language();
-		Button<ReturnButton>(PopUp(Constants.introScreen));
-		Button<ReturnButton>(PopUp(Constants.socialIntro));
+		Intro(Constants.introScreen, "Swipe up, down, left or right to apply that side's operation to the number in the middle. Reach the target before the time runs out: the fewer moves, the more stars.");
+		Intro(Constants.socialIntro, "Like, share, invite, tweet or share on Instagram: each unlocks a social level.");
 		LevelInfo();
 		BonusLevelInfo();
 		DailyPremium();
@@ -258,6 +258,14 @@ public static class Prefabs
 	{
 		var pop = PopUp(Constants.internet);
 		Label(pop, "Message", "No internet connection.").gameObject.C<InternetPopUpDestroyer>();
+	}
+
+	// How to play (opened by the tutorial and the help button) and the social screen's intro.
+	static void Intro(string name, string text)
+	{
+		var pop = PopUp(name);
+		Label(pop, "Message", text);
+		Button<ReturnButton>(pop);
 	}
 
 	// HintButton found no path from the current number.

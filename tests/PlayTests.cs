@@ -1,6 +1,4 @@
-using System.Linq;
 using System.Text.RegularExpressions;
-using UnityEngine;
 using Xunit;
 
 /// <summary>Playing a level by swipes: its preview, the operations, the win, the loss on time, hints.</summary>
@@ -49,13 +47,10 @@ public class PlayTests : GameTest
 	public void aWinGivesStarsAndPointsKeepsTheBestsAndLeadsToTheNextOrPreviousLevelARetryOrTheMenu()
 	{
 		winTheGuidedFirstLevel();
-		bool sparkled = false;
+		string sparkles = "";
 		for (int waited = 0; waited < 7; waited++)
-		{
-			Run("wait 1");
-			sparkled |= Engine.RootObjects.Any(root => root.GetComponentsInChildren<Particle>(false).Length > 0);
-		}
-		Assert.True(sparkled);
+			sparkles += Run("wait 1") + Run("show");
+		Assert.Matches(@"GameWinPopUp/Stars/Sparkle\d = \d+ particles", sparkles);
 		string first = Run("show");
 		Assert.Contains("popups: GameWinPopUp", first);
 		Assert.Contains(value(first, "GameWinPopUp/Message"), new[] { "PERFECT!", "BRILLIANT!", "GENIUS!", "OUTSTANDING!", "SUPERB!", "FLAWLESS!" });
@@ -156,14 +151,14 @@ public class PlayTests : GameTest
 		string noPath = Run("show");
 		Assert.Contains("popups: HintRetryPopUp", noPath);
 		Assert.Equal("3", value(noPath, "Game/HintButton/Count"));
-		Assert.Null(hinted());
+		Assert.Empty(hinted());
 
 		Run("tap MenuRetryButton");
 		Run("wait 5");
 		for (int i = 0; i < 3; i++)
 		{
 			Run("tap HintButton");
-			Assert.NotNull(hinted());
+			Assert.NotEmpty(hinted());
 			Run(i % 2 == 0 ? "swipe up" : "swipe down");
 		}
 		Assert.Equal(5, DataStore.instance.getItem(DataKey.UNDOS_SPENT_ID));
@@ -180,7 +175,7 @@ public class PlayTests : GameTest
 		Run("tap MenuRetryButton");
 		Run("wait 5");
 		Run("tap HintButton");
-		Assert.NotNull(hinted());
+		Assert.NotEmpty(hinted());
 		Assert.Equal("1", value(Run("show"), "Game/HintButton/Count"));
 	}
 
@@ -212,15 +207,6 @@ public class PlayTests : GameTest
 		return new[] { value(shown, "Game/CenterNumber/Number"), value(shown, "Game/Moves/Number") };
 	}
 
-	// The direction the hint's swipe object points, by the tutorial's angles; null when it is hidden.
-	static string hinted()
-	{
-		GameObject swipe = FTEManager.instance.swipeObject;
-		if (!swipe.activeInHierarchy)
-			return null;
-		foreach (var angle in FTEManager.instance.directionVectors)
-			if (Mathf.RoundToInt(swipe.transform.rotation.eulerAngles.z) % 360 == Mathf.RoundToInt(angle.Value.z))
-				return angle.Key.ToString().ToLower();
-		return null;
-	}
+	// The way the hint's swipe hand points, as show tells it; empty when it is hidden.
+	string hinted() => value(Run("show"), "Game/Swipe/Hand").Replace("white ", "");
 }

@@ -99,15 +99,13 @@ public class SessionTests : GameTest
 		Run("wait 2");
 
 		// each step takes its own direction only, shown by the swipe hand
-		var guide = FTEManager.instance.swipeObject;
-		foreach (var step in new[] { "up 90 left 4", "down 270 up 5", "right 0 left 10", "left 180 right 5" })
+		foreach (var step in new[] { "up left 4", "down up 5", "right left 10", "left right 5" })
 		{
 			string[] part = step.Split(' ');
-			Assert.True(guide.activeSelf);
-			Assert.Equal(float.Parse(part[1]), guide.transform.localRotation.eulerAngles.z, 1);
-			Run("swipe " + part[2]);
+			Assert.Contains("Game/Swipe/Hand = white " + part[0], Run("show"));
+			Run("swipe " + part[1]);
 			Run("swipe " + part[0]);
-			Assert.Equal(part[3], value(Run("show"), "Game/CenterNumber/Number"));
+			Assert.Equal(part[2], value(Run("show"), "Game/CenterNumber/Number"));
 			Run("wait 1");
 		}
 		string play = Run("wait 2") + Run("show");
