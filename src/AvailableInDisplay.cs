@@ -28,7 +28,7 @@ public class AvailableInDisplay : MonoBehaviour {
 	}
 
 	IEnumerator countdown () {
-		System.DateTime nextTime = new System.DateTime (System.DateTime.Now.Year, System.DateTime.Now.Month, System.DateTime.Now.Day,0,0,0, System.DateTimeKind.Utc);
+		System.DateTime nextTime = new System.DateTime (System.DateTime.UtcNow.Year, System.DateTime.UtcNow.Month, System.DateTime.UtcNow.Day,0,0,0, System.DateTimeKind.Utc);
 		nextTime = nextTime.AddDays (1);
 		while (toCountDown) {
 			count (nextTime);

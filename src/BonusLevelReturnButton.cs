@@ -17,6 +17,11 @@ public class BonusLevelReturnButton : MonoBehaviour
         AndroidBackButtonListener.backButtonPressed += doAction;
     }
 
+    private void OnDestroy()
+    {
+        AndroidBackButtonListener.backButtonPressed -= doAction;
+    }
+
     public void onClick()
     {
         doAction();

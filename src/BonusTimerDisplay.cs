@@ -18,6 +18,10 @@ public class BonusTimerDisplay : MonoBehaviour {
 		timerText.text = "50";
 	}
 
+	void OnDestroy () {
+		GameStateBroadcaster.bonusLevelEndTrigger -= stopTimer;
+	}
+
 	public void startTimerTrigger() {
 		stopTimer (0);
 		currentTime = 50;

@@ -57,6 +57,19 @@ public class CenterDisplay : MonoBehaviour {
 		}
 	} 
 
+	void OnDestroy () {
+		if (instance == this) {
+			instance = null;
+			GameSessionManager.OnLevelLoad-= loadLevel;
+			GameSessionManager.onMathPerformed -= onMathPerformedInvoker;
+			GameStateBroadcaster.gameStarted-=handleGameStarted;
+			GameStateBroadcaster.gameFailure-=handleGameStarted;
+			GameStateBroadcaster.gameSuccessful-=handleGameStarted;
+			GameStateBroadcaster.screenUnloaded -= handleScreenUnloaded;
+			MovesDisplay.OnControlEnable -= handleOnControlEnable;
+		}
+	}
+
 	private void handleScreenUnloaded(MainCameraScreen screen){
 		if(screen.Equals(MainCameraScreen.GAME)){
 			handleGameStarted();
@@ -98,6 +111,7 @@ public class CenterDisplay : MonoBehaviour {
 	}
 
 	public void revolve(){
+		stopRevolve();
 		revolveAnimationRoutine = StartCoroutine(doRevolution());
 	}
 

@@ -48,9 +48,8 @@ public class ChartBoostRewardedAdManager : MonoBehaviour, IAdManager
 
     void handleDidClickRewardedVideo(CBLocation location)
     {
-        // A click is reported as success just like completion, so one viewing can raise success
-        // more than once.
-        AdManager.triggerSuccess(network);
+        // A click opens the ad's offer and is no reward: only completion reports success.
+        AdManager.triggerOpened(network);
     }
 
     void handleDidCloseRewardedVideo(CBLocation location)

@@ -25,6 +25,10 @@ public class CloudDataListener  {
                 {
                     CloudDataStore.instance.invokeDataLoadedEvent(cloudData);
                 }
+                else
+                {
+                    CloudDataStore.instance.invokeDataLoadFail();
+                }
             }
             else
             {
@@ -150,6 +154,11 @@ public class CloudDataListener  {
                     {
                         Debug.LogError("Cast failed for "+key + " to type boolean from cloudType "+cloudData[key].GetType() + " localType "+ localData[key].GetType());
                     }
+                }
+                else
+                {
+                    // a string or a list is not compared: this device's value is kept
+                    mergedData.Add(key, localData[key]);
                 }
             }
             else if (cloudData.Contains(key))

@@ -30,6 +30,11 @@ public class DailyLeaderBoardButton : MonoBehaviour
         }
     }
 
+    private void OnDestroy()
+    {
+        CloudDataStore.OnSignInTried -= setState;
+    }
+
     /// <summary>
     /// Sets the state of the button according to the subscribed event.
     /// </summary>

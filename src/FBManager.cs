@@ -376,7 +376,7 @@ public class FBManager : MonoBehaviour {
 	{
 		const string nameSpace = FBNameSpace;
 		const string objectKey = FBLevelObjectID;
-		string objectLevelKey = objectKey + levelID;
+		string objectLevelKey = objectKey + "Level " + GenericLevel.getLevelNumber (levelID);
 		//this implies readFBObject is done
 		yield return StartCoroutine(readOrCreateObject (nameSpace, objectKey, "Level " + GenericLevel.getLevelNumber (levelID), FBGameObjectURl, false));
 
@@ -386,6 +386,11 @@ public class FBManager : MonoBehaviour {
 			Dictionary<string, string> additionalParams = new Dictionary<string, string>();
 			additionalParams.Add("message", "I just solved level " + GenericLevel.getLevelNumber (levelID) + " with " + GenericLevel.getLevel (levelID).getMaxStarsEarnt () + " stars!!");
 			yield return StartCoroutine (performAction (FBNameSpace, FBSolveID, objectID, FBLevelObjectID, additionalParams));
+			broadcastSolveAction(actionIDs.ContainsKey (FBSolveID + objectID) && actionIDs [FBSolveID + objectID].Length != 0);
+		}
+		else
+		{
+			broadcastSolveAction(false);
 		}
 	}
 
@@ -650,13 +655,14 @@ public class FBManager : MonoBehaviour {
 					objectIDs[FBObjectID+objName] = objectID; 
 				}
 				
-				if (!isBatch)
+				if (!isBatch && objectIDs.ContainsKey(FBObjectID + title))
 				{
 					return true;
 				}
 			}
 
-			return true;
+			//a read that does not find the requested title fails, and the object is then created
+			return isBatch || objectIDs.ContainsKey(FBObjectID + title);
 		} else {
 			//this case happens when we create a new object
 			if (jsonDict.Contains ("id")) {
@@ -737,9 +743,9 @@ public class FBManager : MonoBehaviour {
 		}
 
 		IDictionary resultDic = Json.Deserialize(result.Text) as IDictionary;
-		if(resultDic.Contains("request") && resultDic.Contains("to")) {
+		if(resultDic != null && resultDic.Contains("request") && resultDic.Contains("to")) {
 			IList invitees = resultDic["to"] as IList;
-			if(invitees.Count < 5)
+			if(invitees == null || invitees.Count < 5)
 			{
 				return false;
 			}

@@ -47,6 +47,11 @@ public class FBSignButton : MonoBehaviour {
         FBManager.OnSignInTried += new FBManager.SignEvent(setButtonState);
     }
 
+    void OnDestroy()
+    {
+        FBManager.OnSignInTried -= setButtonState;
+    }
+
     /// <summary>
     /// Initializes the animation data by creating the transition objects.
     /// </summary>
@@ -106,6 +111,8 @@ public class FBSignButton : MonoBehaviour {
     /// <param name="signedIn"></param>
     private IEnumerator setStateWithAnimation(bool signedIn)
     {
+        // a change that comes while another animates waits for it
+        while (changingState) yield return null;
         if ((stateObjects.Count == 3) && (changingState == false))
         {
             changingState = true;

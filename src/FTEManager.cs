@@ -315,8 +315,8 @@ public class FTEManager : MonoBehaviour
                 GameStateBroadcaster.gameFailure += tutorialInterrupted;
                 GameStateBroadcaster.gameSuccessful += gameSuccesshandle;
 
-                // Started by name because tutorialInterrupted stops it with
-                // StopCoroutine("gameGuide"). That call only stops coroutines started by string.
+                // Started by name because tutorialInterrupted stops it, and the swipe steps it
+                // starts by name, with StopCoroutine(name). That call only stops coroutines started by string.
                 StartCoroutine("gameGuide");
             }
     }
@@ -340,10 +340,10 @@ public class FTEManager : MonoBehaviour
 
         yield return StartCoroutine(showPopUpAndWait(Constants.introScreen, false, 0, false));
 
-        yield return StartCoroutine(swipeGuideTrigger(TouchDirection.Up));
-        yield return StartCoroutine(swipeGuideTrigger(TouchDirection.Down));
-        yield return StartCoroutine(swipeGuideTrigger(TouchDirection.Right));
-        yield return StartCoroutine(swipeGuideTrigger(TouchDirection.Left));
+        yield return StartCoroutine("swipeGuideTrigger", TouchDirection.Up);
+        yield return StartCoroutine("swipeGuideTrigger", TouchDirection.Down);
+        yield return StartCoroutine("swipeGuideTrigger", TouchDirection.Right);
+        yield return StartCoroutine("swipeGuideTrigger", TouchDirection.Left);
 
         // Scales by the current frame time to wait about 60 frames. At 1/60 s per frame this is
         // roughly 1 s.
@@ -368,7 +368,7 @@ public class FTEManager : MonoBehaviour
     /// </summary>
     private IEnumerator swipeGuideTrigger(TouchDirection direction)
     {
-        StartCoroutine(swipeGuide(direction));
+        StartCoroutine("swipeGuide", direction);
         while (!directionFlags[currentDirection])
             yield return null;
         directionFlags[currentDirection] = false;
@@ -443,6 +443,10 @@ public class FTEManager : MonoBehaviour
         GameStateBroadcaster.gameSuccessful -= gameSuccesshandle;
 
         StopCoroutine("gameGuide");
+        StopCoroutine("swipeGuideTrigger");
+        StopCoroutine("swipeGuide");
+        GameSessionManager.onMathPerformed -= swipeCallBack;
+        GameSessionManager.onMathPerformFailed -= swipeCallBackFail;
         swipeObject.SetActive(false);
         menuButton.SetActive(true);
         hintButton.SetActive(true);

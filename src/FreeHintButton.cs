@@ -10,6 +10,8 @@ public class FreeHintButton : MonoBehaviour {
             return;
         }
         GoogleAnalytics.Client.SendScreenHit(GAConstants.started + "freeHint");
+        AdManager.onAdCompleted -= handleOnAdCompleted;
+        AdManager.onAdFailed -= handleOnAdFailed;
         AdManager.onAdCompleted += handleOnAdCompleted; //subscribe only when clicked
         AdManager.onAdFailed += handleOnAdFailed;
         AdManager.instance.showAd(AdManager.AdType.Video);

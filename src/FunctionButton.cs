@@ -81,6 +81,17 @@ public class FunctionButton : MonoBehaviour {
 		GameStateBroadcaster.gameStarted += handleGameStarted;
 	}
 
+	void OnDestroy(){
+		GameStateBroadcaster.gameSuccessful -= onGameEnded;
+		GameStateBroadcaster.gameFailure -= onGameEnded;
+		MovesDisplay.OnControlEnable -= controlEnableHandler;
+		GameSessionManager.OnLevelLoad -= loadLevel;
+		GameStateBroadcaster.screenLoaded -= onScreenChanged;
+		GameStateBroadcaster.gameStarted -= handleGameStarted;
+		unsubscribeFromGameEvents();
+		removeSwipeHandlers();
+	}
+
 	#endregion
 
 	#region unsubscription

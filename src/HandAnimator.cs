@@ -48,7 +48,7 @@ public class HandAnimator : MonoBehaviour
 	{
 		if (null != directionPositions) {
 			shouldAnimate = true;
-			float swipeObjectRotation = swipeObject.transform.rotation.eulerAngles.z;
+			float swipeObjectRotation = Mathf.RoundToInt (swipeObject.transform.rotation.eulerAngles.z) % 360;
 			transform.localPosition = directionPositions [(int)swipeObjectRotation];
 			StartCoroutine (animateHand (swipeObjectRotation));
 		}

@@ -74,6 +74,13 @@ public class LevelEndManager : MonoBehaviour
         GameStateBroadcaster.gameFailure += gameFailureHandler;
     }
 
+    private void OnDestroy()
+    {
+        GameStateBroadcaster.gameStarted -= handleGameStarted;
+        GameStateBroadcaster.gameSuccessful -= gameSuccessHandlerTrigger;
+        GameStateBroadcaster.gameFailure -= gameFailureHandler;
+    }
+
     private void handleGameStarted()
     {
         StopCoroutine(gameSuccessHandlerConst);

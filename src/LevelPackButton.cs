@@ -22,6 +22,10 @@ public class LevelPackButton : MonoBehaviour {
         DataStore.balancesChanged += handlebalancesChanged;
     }
 
+    private void OnDestroy() {
+        DataStore.balancesChanged -= handlebalancesChanged;
+    }
+
     private void handlebalancesChanged() {
         setState(!isPaid || DataStore.instance.nonConsExists(levelPackKey));
     }

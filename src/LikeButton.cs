@@ -19,6 +19,12 @@ public class LikeButton : MonoBehaviour {
         likeButton.interactable = false;
 	}
 
+    void OnDestroy() {
+        FBManager.OnSignInTried -= setDisabled;
+        FBManager.OnLiked -= likeEvent;
+        FBManager.OnSignInTried -= showConfirmPopUp;
+    }
+
     private void setDisabled(bool failure) {
         likeButton.interactable = !failure;
     }

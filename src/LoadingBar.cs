@@ -18,6 +18,11 @@ public class LoadingBar : MonoBehaviour
 		StartCoroutine (glow ());
 	}
 
+	void OnDestroy ()
+	{
+		MainCamera.cloudInitialized -= stopLoading;
+	}
+
 	void initializeAnimationData ()
 	{
 		centralAnimation = new List<TransitionData> (1) {

@@ -13,6 +13,10 @@ public class MedalsButton : MonoBehaviour {
         }
     }
 
+    private void OnDestroy() {
+        CloudDataStore.OnSignInTried -= setState;
+    }
+
     private void setState(bool state) {
         medalsButton.interactable = state;
     }

@@ -9,6 +9,10 @@ public class MenuButton : MonoBehaviour {
         AndroidBackButtonListener.backButtonPressed += doAction;
     }
 
+    void OnDestroy() {
+        AndroidBackButtonListener.backButtonPressed -= doAction;
+    }
+
     public void onClick() {
         doAction();
     }

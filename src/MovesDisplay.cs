@@ -53,6 +53,14 @@ public class MovesDisplay : MonoBehaviour {
 		GameSessionManager.OnMathPerformedReEmit += onMathPerformed;
         TargetDisplay.animationEvent += handleAnimationEvent;
 	}
+
+    void OnDestroy () {
+		GameSessionManager.OnLevelLoad -= loadLevel;
+		PlayerStat.onStatChanged -= handleOnStatChanged;
+		GameStateBroadcaster.gameStarted -= handleGameStarted;
+		GameSessionManager.OnMathPerformedReEmit -= onMathPerformed;
+        TargetDisplay.animationEvent -= handleAnimationEvent;
+	}
     #endregion
 
     #region EVENT HANDLING

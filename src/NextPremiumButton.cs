@@ -31,6 +31,14 @@ public class NextPremiumButton : MonoBehaviour {
         }
     }
 
+    private void OnDisable() {
+        WatchAdButton.adWatched -= handleAdWatched;
+    }
+
+    private void OnDestroy() {
+        DataStore.balancesChanged -= handleBalancesChanged;
+    }
+
     private void handleBalancesChanged() {
         if(DataStore.instance.getNonConsItem(DataKey.PREMIUM_LICENSE_NONCONS_PRODUCT_ID)) {
             setState(!GenericLevel.IsLockedPremium(levelID));
@@ -69,6 +77,7 @@ public class NextPremiumButton : MonoBehaviour {
         if(!GenericLevel.IsLockedPremium(levelID)) {
             StartCoroutine(animateAndLoad());
         } else {
+            WatchAdButton.adWatched -= handleAdWatched;
             WatchAdButton.adWatched += handleAdWatched;
             PopUpRenderer.instance.renderPopUp(Constants.dailyPremium, true, true, false);
             WatchAdButton.fromWinScreen = true;

@@ -33,6 +33,10 @@ public class NotifyButton : MonoBehaviour
 	        getTagsCalled = true;
 	        OneSignal.GetTags(onTagsReceived);
 	    }
+	    if (initialized && tagToState.ContainsKey(oSTag))
+	    {
+	        subscribed = tagToState[oSTag];
+	    }
 	    refreshUI();
 	}
 

@@ -19,7 +19,7 @@ public class ParseConfigManager : MonoBehaviour {
 	private static readonly string yesterdayPremiumLevelPersistanceID = Constants.levelPrefix + yesterdayPremiumLevelID;
 	private static readonly string yesterdayLevelPersistanceID = Constants.levelPrefix + yesterdayLevelID;
 
-	private bool refreshDailyLevels;
+	private volatile bool refreshDailyLevels;
 	private GenericLevel newYesterdayLevel;
 	private GenericLevel newYesterdayPremiumLevel;
 	private GenericLevel newTodayLevel;
@@ -47,14 +47,18 @@ public class ParseConfigManager : MonoBehaviour {
 			DataManager.instance.loadDictionaryData(todayPremiumLevelPersistanceID);
 
 			string[] strings = storedYesterdayLevel.Split(new string[]{levelSeparator}, StringSplitOptions.RemoveEmptyEntries);
-			if(strings.Length != 2)
+			if(strings.Length != 2) {
 				Debug.LogError("yesterdayLevels string length not 0");
+				return;
+			}
 			newYesterdayLevel = parseDailyLevel(strings[0]);
 			newYesterdayPremiumLevel = parseDailyLevel(strings[1]);
 
 			strings = storedTodayLevel.Split(new string[]{levelSeparator}, StringSplitOptions.RemoveEmptyEntries);
-			if(strings.Length != 2)
+			if(strings.Length != 2) {
 				Debug.LogError("todayLevels string length not 0");
+				return;
+			}
 			newTodayLevel = parseDailyLevel(strings[0]);
 			newTodayPremiumLevel = parseDailyLevel(strings[1]);
 
@@ -86,14 +90,18 @@ public class ParseConfigManager : MonoBehaviour {
 				GenericLevel.levelTypeCounter[LevelType.DAILY] = 0;
 
 				String[] strings = this.yesterdayString.Split(new string[]{levelSeparator}, StringSplitOptions.RemoveEmptyEntries);
-				if(strings.Length != 2)
+				if(strings.Length != 2) {
 					Debug.LogError("todayLevel string length not 0");
+					return;
+				}
 				newYesterdayLevel = parseDailyLevel(strings[0]);
 				newYesterdayPremiumLevel = parseDailyLevel(strings[1]);
 
 				strings = this.todayString.Split(new string[]{levelSeparator}, StringSplitOptions.RemoveEmptyEntries);
-				if(strings.Length != 2)
+				if(strings.Length != 2) {
 					Debug.LogError("todayLevel string length not 0");
+					return;
+				}
 				newTodayLevel = parseDailyLevel(strings[0]);
 				newTodayPremiumLevel = parseDailyLevel(strings[1]);
 

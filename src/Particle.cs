@@ -22,7 +22,7 @@ public class Particle : MonoBehaviour
 		}
 
 		if (rotationSpeed != 0) {
-			rigidbody2d.rotation = rotationSpeed;
+			rigidbody2d.angularVelocity = rotationSpeed;
 		}
 		rigidbody2d.gravityScale = gravityScale;
 		transform.localScale = size;
@@ -52,6 +52,7 @@ public class Particle : MonoBehaviour
 		speed = 0f;
 		rigidbody2d.velocity = Vector2.zero;
 		rigidbody2d.rotation = 0;
+		rigidbody2d.angularVelocity = 0;
 		rigidbody2d.gravityScale = 0;
 		transform.localScale = Vector3.one;
 	}

@@ -71,7 +71,8 @@ public class PlayerLevelManager: MonoBehaviour {
         if (cachedPoints != points) {
             cachedPoints = points;
             if(rankIndex < levels.Count - 1 && (int)levels[(int)rankIndex + 1] <= points) {
-                setRankIndex(rankIndex + 1);
+                while(rankIndex < levels.Count - 1 && (int)levels[(int)rankIndex + 1] <= points)
+                    setRankIndex(rankIndex + 1);
                 invokeLevelUpTrigger();
             } else {
                 invokePointsIncreaseEvent(points);

@@ -102,12 +102,12 @@ public class PlayerStat
         PlayerStatState? state = null;
         if (value < minimumLimit)
         {
-            this.value = minimumLimit;
+            this.value = value = minimumLimit;
             state = PlayerStatState.ValueOutofBounds;
         }
         else if (value > maximumLimit)
         {
-            this.value = maximumLimit;
+            this.value = value = maximumLimit;
             state = PlayerStatState.ValueOutofBounds;
         }
         if (terminalValue.HasValue)

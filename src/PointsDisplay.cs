@@ -22,6 +22,11 @@ public class PointsDisplay : MonoBehaviour
         initializeAnimationData();
     }
 
+    void OnDestroy()
+    {
+        LevelEndManager.readyToDisplayPoints -= gameSuccessHandler;
+    }
+
     void initializeAnimationData()
     {
         pointsAnimation = new List<TransitionData>

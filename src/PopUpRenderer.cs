@@ -66,7 +66,7 @@ public class PopUpRenderer : MonoBehaviour {
 			popUpHolder.transform.localPosition = Vector3.zero;
 			popUpHolder.transform.localScale = Vector3.zero;
             SoundManager.instance.playSound(AudioEnum.POPUP);
-            StartCoroutine(doPopUpAnimation(popUpPrefabName, popUpHolder, withAnimation, withBackground, true));
+            StartCoroutine(doPopUpAnimation(popUpPrefabName, popUpHolder, withAnimation, withBackground, pauseGame));
 		}
     }
 
@@ -125,7 +125,7 @@ public class PopUpRenderer : MonoBehaviour {
 
     public void destroyPopUp(string popUpPrefabName, bool withAnimation = true, bool resumeGame = true)
     {
-        if (popUps.Count == 0){
+        if (popUps.Count == 0 || isDestroying){
             return;
          }
 		if (!popUps.Peek().name.Equals(popUpPrefabName)){
@@ -134,6 +134,7 @@ public class PopUpRenderer : MonoBehaviour {
 		}
 
         SoundManager.instance.playSound(AudioEnum.POPUPCLOSE);
+        isDestroying = true;
 		StartCoroutine(doDestroyAnimation(withAnimation, resumeGame));
 
     }
@@ -174,6 +175,7 @@ public class PopUpRenderer : MonoBehaviour {
 				}
 			}
 		}
+        isDestroying = false;
     }
 	
 }

@@ -15,6 +15,11 @@ public class PriceDisplay : MonoBehaviour
 		DataStore.pricesInitialized += onPriceLoaded;
 	}
 
+	void OnDestroy ()
+	{
+		DataStore.pricesInitialized -= onPriceLoaded;
+	}
+
 	void onPriceLoaded ()
 	{
 		originalSize = numberText.fontSize;

@@ -10,6 +10,11 @@ public class ProfilePicDisplay : MonoBehaviour
 		FBManager.OnProfilePicLoaded += OnProfilePicLoaded;
 	}
 
+	void OnDestroy ()
+	{
+		FBManager.OnProfilePicLoaded -= OnProfilePicLoaded;
+	}
+
 	void OnProfilePicLoaded()
 	{
 		profilePic.sprite = FBManager.instance.ProfileSprite;

@@ -5,6 +5,9 @@ public class QuitButton : MonoBehaviour {
 	void Awake() {
 		AndroidBackButtonListener.backButtonPressed += doAction;
 	}
+	void OnDestroy() {
+		AndroidBackButtonListener.backButtonPressed -= doAction;
+	}
 	public void onClick() {
 		doAction();
 	}

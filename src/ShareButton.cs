@@ -13,6 +13,12 @@ public class ShareButton : MonoBehaviour {
 		shareButton.interactable = false;
 	}
 
+	void OnDestroy() {
+		FBManager.OnSignInTried -= setDisabled;
+		FBManager.OnSignInTried -= postPromotion;
+		FBManager.OnPostTried -= onPostTried;
+	}
+
 	private void setDisabled(bool failure) {
 		shareButton.interactable = !failure;
 	}
@@ -39,6 +45,7 @@ public class ShareButton : MonoBehaviour {
 	}
 	private void postPromotion(bool signInFailed) {
 		if (!signInFailed) {
+			FBManager.OnPostTried += onPostTried;
 			FBManager.instance.postPromotion();
 		}
 		FBManager.OnSignInTried -= postPromotion;

@@ -26,6 +26,10 @@ public class SocialLevelButton : MonoBehaviour {
 		GameStateBroadcaster.screenLoaded += onScreenChanged;
 	}
 
+	void OnDestroy() {
+		GameStateBroadcaster.screenLoaded -= onScreenChanged;
+	}
+
 	void onScreenChanged(MainCameraScreen screen) {
 		if (screen.Equals(MainCameraScreen.SOCIAL)) {
 			checkLevelState();

@@ -156,7 +156,7 @@ public class SoundManager : MonoBehaviour {
 
 		if (audioEnumExists(sound)) {
 			if (!ignoreIfAlreadyPlaying || !(bool)isSoundCurrentlyPlaying) {
-				audioSounds[sound].PlayScheduled(delay);
+				audioSounds[sound].PlayScheduled(AudioSettings.dspTime + delay);
 			}
 		}
 	}

@@ -99,7 +99,7 @@ public class TimeDisplay : MonoBehaviour {
 
 	void pauseGameHandler ()
 	{
-		if (timeStat.getValue () < 9 && timeStat.getValue () > 0) {
+		if (timeStat.getValue () <= 9 && timeStat.getValue () > 0) {
 			SoundManager.instance.pauseSound (AudioEnum.TICK);
 		}
 		if (updateRoutine != null) {
@@ -109,7 +109,7 @@ public class TimeDisplay : MonoBehaviour {
 
 	void resumeGameHandler ()
 	{
-		if (timeStat.getValue () < 9 && timeStat.getValue () > 0) {
+		if (timeStat.getValue () <= 9 && timeStat.getValue () > 0) {
 			SoundManager.instance.playSound (AudioEnum.TICK);
 		}
 		updateRoutine = StartCoroutine (timeUpdate ());

@@ -17,6 +17,11 @@ public class TomorrowDateDisplay : MonoBehaviour
 		DataStore.levelDataChanged += handleLevelDataChanged;
 	}
 
+	void OnDestroy ()
+	{
+		DataStore.levelDataChanged -= handleLevelDataChanged;
+	}
+
 	void handleLevelDataChanged (string levelID)
 	{
 		if(this.levelID.Equals(levelID)) {

@@ -58,6 +58,7 @@ public class TouchDataInterpreter : MonoBehaviour {
 				}
 				break;
 			case TouchPhase.Began:
+				reInitialize();
 				customTouch.setTouchType(TouchType.Tap);
 				customTouch.setInitialPosition(touch.position);
 				recordedTime = Helpers.getCurrentEpochTime();

@@ -12,6 +12,13 @@ public class TransitionHelper : MonoBehaviour {
 	private Dictionary<int,List<object>> rendererList;
 	private Dictionary<TransitionType, Dictionary<string, int>> mutexDictionary;
 	private Dictionary<TransitionType, Dictionary<int, IEnumerator>> transitionDictionary;
+	/// <summary>
+	/// Each running transition that holds a mutex, with its type, object id and mutex name, so that
+	/// stopping it releases the mutex.
+	/// </summary>
+	private Dictionary<IEnumerator, TransitionData> mutexHolders = new Dictionary<IEnumerator, TransitionData>();
+	private IEnumerator lastStored;
+	private int lastStoredId;
 
 	private Array transitionTypes;
 
@@ -40,6 +47,11 @@ public class TransitionHelper : MonoBehaviour {
 		//resetting the batch mutex for each transition type
 		foreach(TransitionType type in transitionTypes) {
 			mutexDictionary[type][transitionData[0].mutexName] = 0;
+		}
+		//the transitions counted before the reset no longer count
+		foreach(IEnumerator holder in new List<IEnumerator>(mutexHolders.Keys)) {
+			if(mutexHolders[holder].mutexName == transitionData[0].mutexName)
+				mutexHolders.Remove(holder);
 		}
 
 		//decide on which anim to start
@@ -250,7 +262,7 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="curve">Curve.</param>
 	public IEnumerator changeColor(Color targetColor, object renderer, string gameObjectName, float speed = 20, TransitionCurve curve = TransitionCurve.Smooth){
 		
-		changeMutex(1, gameObjectName, TransitionType.COLOR);
+		IEnumerator self = lockMutex(gameObjectName, TransitionType.COLOR);
 		
 		float diff = speed - 6;
 		float finalApprox = diff < -1 ? 0.03f*-diff : 0.05f;
@@ -283,7 +295,7 @@ public class TransitionHelper : MonoBehaviour {
 			Debug.LogError("native change color: renderer is neither textMesh nor Sprite; renderer type " + renderer.GetType() + " for gameObject "+ gameObjectName);
 		}
 		
-		changeMutex(-1, gameObjectName, TransitionType.COLOR);
+		unlockMutex(self, gameObjectName, TransitionType.COLOR);
 	}
 
 	/// <summary>
@@ -323,7 +335,7 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="curve">Curve.</param>
 	public IEnumerator changeScale(Vector3 targetScale, Transform transform, string gameObjectName, float speed = 20, TransitionCurve curve = TransitionCurve.Smooth){
 		
-		changeMutex(1, gameObjectName, TransitionType.SCALE);
+		IEnumerator self = lockMutex(gameObjectName, TransitionType.SCALE);
 		float diff = speed - 6;
 		float finalApprox = diff < -1 ? 0.01f*-diff : 0.01f;
 		
@@ -333,7 +345,7 @@ public class TransitionHelper : MonoBehaviour {
 		}
 		transform.localScale = targetScale;
 		
-		changeMutex(-1, gameObjectName, TransitionType.SCALE);
+		unlockMutex(self, gameObjectName, TransitionType.SCALE);
 	}
 	
 	/// <summary>
@@ -372,7 +384,7 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="transitionData">Transition data.</param>
 	public IEnumerator changelocalPosition(Vector3 targetlocalPosition, Transform transform, string gameObjectName, TransitionData transitionData){
 		
-		changeMutex(1, gameObjectName, TransitionType.POSITION);
+		IEnumerator self = lockMutex(gameObjectName, TransitionType.POSITION);
 		float diff = transitionData.speed - 6;
 		float finalApprox = diff < -1 ? 0.02f*-diff : 0.01f;
 		while(!Helpers.areApproximatelyEqual(transform.localPosition, targetlocalPosition, finalApprox)){
@@ -381,7 +393,7 @@ public class TransitionHelper : MonoBehaviour {
 		}
 		transform.localPosition = targetlocalPosition;
 		
-		changeMutex(-1, gameObjectName, TransitionType.POSITION);
+		unlockMutex(self, gameObjectName, TransitionType.POSITION);
 	}
 	
 	/// <summary>
@@ -420,16 +432,16 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="curve">Curve.</param>
 	public IEnumerator changeRotation(Vector3 targetRotation, Transform transform, string gameObjectName, float speed = 20, TransitionCurve curve = TransitionCurve.Smooth){
 		
-		changeMutex(1, gameObjectName, TransitionType.ROTATION);
+		IEnumerator self = lockMutex(gameObjectName, TransitionType.ROTATION);
 		float diff = speed - 6;
 		float finalApprox = diff < -1 ? 0.02f*-diff : 1f;
-		while(!Helpers.areApproximatelyEqual(transform.rotation.eulerAngles, targetRotation, finalApprox)){
+		while(Quaternion.Angle(transform.rotation, Quaternion.Euler(targetRotation)) > finalApprox){
 			transform.rotation = Quaternion.Lerp(transform.rotation, Quaternion.Euler(targetRotation), getStep(curve) * speed);
 			yield return null;
 		}
 		transform.rotation = Quaternion.Euler(targetRotation);
 		
-		changeMutex(-1, gameObjectName, TransitionType.ROTATION);
+		unlockMutex(self, gameObjectName, TransitionType.ROTATION);
 	}
 	
 	/// <summary>
@@ -447,6 +459,7 @@ public class TransitionHelper : MonoBehaviour {
 				originalNumber = long.Parse(textMeshObject.text);
 			}catch (FormatException){
 				Debug.LogError("format exception for textMesh string " + textMeshObject.text);
+				textMeshObject.text = originalNumber.ToString();
 			}
 			
 			IEnumerator transition = changeCount((long)transitionData.target, textMeshObject, transitionData.mutexName, transitionData.speed, transitionData.curve);
@@ -468,6 +481,7 @@ public class TransitionHelper : MonoBehaviour {
 				originalNumber = long.Parse(textMeshObject.text);
 			}catch (FormatException){
 				Debug.LogError("format exception for textMesh string " + textMeshObject.text);
+				textMeshObject.text = originalNumber.ToString();
 			}
 			
 			IEnumerator transition = changeCount((long)transitionData.target, textMeshObject, transitionData.mutexName, transitionData.speed, transitionData.curve);
@@ -495,19 +509,19 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="speed">Speed.</param>
 	/// <param name="curve">Curve.</param>
 	public IEnumerator changeCount(long targetNumber, Text textMesh, string gameObjectName, float speed = 20, TransitionCurve curve = TransitionCurve.Smooth){
-		changeMutex(1, gameObjectName, TransitionType.COUNTER);
+		IEnumerator self = lockMutex(gameObjectName, TransitionType.COUNTER);
 		float diff = speed - 6;
 		float finalApprox = diff < -1 ? -diff : 2f;
 		
 		float currentValue = long.Parse(textMesh.text);
 		while(!Helpers.areApproximatelyEqual((long)currentValue, targetNumber, finalApprox)){
 			currentValue = Mathf.Lerp(currentValue, targetNumber, getStep(curve) * speed);
-			textMesh.text = ((int)currentValue).ToString();
+			textMesh.text = ((long)currentValue).ToString();
 			yield return null;
 		}
 		textMesh.text = targetNumber.ToString();
 		
-		changeMutex(-1, gameObjectName, TransitionType.COUNTER);
+		unlockMutex(self, gameObjectName, TransitionType.COUNTER);
 	}
 	
 	/// <summary>
@@ -519,19 +533,19 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="speed">Speed.</param>
 	/// <param name="curve">Curve.</param>
 	public IEnumerator changeCount(long targetNumber, TextMesh textMesh, string gameObjectName, float speed = 20, TransitionCurve curve = TransitionCurve.Smooth){
-		changeMutex(1, gameObjectName, TransitionType.COUNTER);
+		IEnumerator self = lockMutex(gameObjectName, TransitionType.COUNTER);
 		float diff = speed - 6;
 		float finalApprox = diff < -1 ? -diff : 2f;
 		
 		float currentValue = long.Parse(textMesh.text);
 		while(!Helpers.areApproximatelyEqual((long)currentValue, targetNumber, finalApprox)){
 			currentValue = Mathf.Lerp(currentValue, targetNumber, getStep(curve) * speed);
-			textMesh.text = ((int)currentValue).ToString();
+			textMesh.text = ((long)currentValue).ToString();
 			yield return null;
 		}
 		textMesh.text = targetNumber.ToString();
 		
-		changeMutex(-1, gameObjectName, TransitionType.COUNTER);
+		unlockMutex(self, gameObjectName, TransitionType.COUNTER);
 	}
 
 
@@ -591,23 +605,24 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="curve">Curve.</param>
 	public IEnumerator changeTextRead(string targetString, Text textMesh, string gameObjectName, float speed = 20, TransitionCurve curve = TransitionCurve.Smooth){
 		
-		changeMutex(1, gameObjectName, TransitionType.TEXTREAD);
+		IEnumerator self = lockMutex(gameObjectName, TransitionType.TEXTREAD);
 		bool increase =  targetString.Length > textMesh.text.Length;
 		
 		if(increase){
+			textMesh.text = string.Empty;
 			for(int i=0; i< targetString.Length; i++){
 				textMesh.text += targetString[i];
 				yield return new WaitForSeconds(1f/(getStep(curve) * speed * 10));
 			}
 		}else{
-			while(!targetString.Equals(textMesh.text)){
+			while(textMesh.text.Length > targetString.Length){
 				textMesh.text = textMesh.text.Remove(textMesh.text.Length -1);
 				yield return new WaitForSeconds(1f/(getStep(curve) * speed * 10));
 			}
 			textMesh.text = targetString;
 		}
 		
-		changeMutex(-1, gameObjectName, TransitionType.TEXTREAD);
+		unlockMutex(self, gameObjectName, TransitionType.TEXTREAD);
 	}
 	
 	/// <summary>
@@ -620,23 +635,24 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="curve">Curve.</param>
 	public IEnumerator changeTextRead(string targetString, TextMesh textMesh, string gameObjectName,  float speed = 20, TransitionCurve curve = TransitionCurve.Smooth){
 		
-		changeMutex(1, gameObjectName, TransitionType.TEXTREAD);
+		IEnumerator self = lockMutex(gameObjectName, TransitionType.TEXTREAD);
 		bool increase =  targetString.Length > textMesh.text.Length;
 		
 		if(increase){
+			textMesh.text = string.Empty;
 			for(int i=0; i< targetString.Length; i++){
 				textMesh.text += targetString[i];
 				yield return new WaitForSeconds(1f/(getStep(curve) * speed * 10));
 			}
 		}else{
-			while(!targetString.Equals(textMesh.text)){
+			while(textMesh.text.Length > targetString.Length){
 				textMesh.text = textMesh.text.Remove(textMesh.text.Length -1);
 				yield return new WaitForSeconds(1f/(getStep(curve) * speed * 10));
 			}
 			textMesh.text = targetString;
 		}
 		
-		changeMutex(-1, gameObjectName, TransitionType.TEXTREAD);
+		unlockMutex(self, gameObjectName, TransitionType.TEXTREAD);
 	}
 
 	/// <summary>
@@ -700,6 +716,26 @@ public class TransitionHelper : MonoBehaviour {
 	/// <param name="enumerator">Enumerator.</param>
 	private void storeAnimation(TransitionType transitionType, int instanceId, IEnumerator enumerator){
 		transitionDictionary[transitionType][instanceId]  = enumerator;
+		lastStored = enumerator;
+		lastStoredId = instanceId;
+	}
+
+	/// <summary>
+	/// Locks the mutex for the transition just stored and started, and returns that transition.
+	/// </summary>
+	private IEnumerator lockMutex(string mutexName, TransitionType type){
+		changeMutex(1, mutexName, type);
+		mutexHolders[lastStored] = new TransitionData { type = type, actionObjectId = lastStoredId, mutexName = mutexName };
+		return lastStored;
+	}
+
+	/// <summary>
+	/// Unlocks the mutex that the transition holds, if it still holds it.
+	/// </summary>
+	private void unlockMutex(IEnumerator transition, string mutexName, TransitionType type){
+		if(mutexHolders.Remove(transition)){
+			changeMutex(-1, mutexName, type);
+		}
 	}
 
 	/// <summary>
@@ -729,6 +765,14 @@ public class TransitionHelper : MonoBehaviour {
 		if(typewiseDic.ContainsKey(instanceId)){
 			StopCoroutine(typewiseDic[instanceId]);
 			typewiseDic.Remove(instanceId);
+		}
+		//every transition of this type on the object stops (one a renderer) and releases its mutex
+		foreach(IEnumerator holder in new List<IEnumerator>(mutexHolders.Keys)){
+			TransitionData held = mutexHolders[holder];
+			if(held.type == transitionType && held.actionObjectId == instanceId){
+				StopCoroutine(holder);
+				unlockMutex(holder, held.mutexName, transitionType);
+			}
 		}
 	}
 

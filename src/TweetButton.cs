@@ -16,6 +16,12 @@ public class TweetButton : MonoBehaviour {
 		tweetButton.interactable = false;
 	}
 
+	void OnDestroy () {
+		TwitterManager.OnSignInTried -= setDisabled;
+		TwitterManager.OnPostTried -= onPostTried;
+		TwitterManager.OnSignInTried -= tweetPromotion;
+	}
+
 	void setDisabled (bool failure) {
 		tweetButton.interactable = !failure;
 	}

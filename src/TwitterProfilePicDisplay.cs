@@ -9,6 +9,11 @@ public class TwitterProfilePicDisplay : MonoBehaviour
 	{
 		TwitterManager.OnProfilePicLoaded += OnProfilePicLoaded;
 	}
+
+	void OnDestroy ()
+	{
+		TwitterManager.OnProfilePicLoaded -= OnProfilePicLoaded;
+	}
 	
 	void OnProfilePicLoaded()
 	{

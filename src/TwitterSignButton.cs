@@ -26,6 +26,11 @@ public class TwitterSignButton : MonoBehaviour {
 		initializeAnimationData ();
 	}
 
+	void OnDestroy() {
+		TwitterManager.OnSignInTried -= setButtonState;
+		TwitterManager.OnInitialized -= signIn;
+	}
+
 	void initializeAnimationData() {
 		signInInvisible = new List<TransitionData>{new TransitionData(Vector3.zero, stateObjects[0].transform, stateObjects[0].transform.GetInstanceID(), TransitionTurnBackType.WITHOUTANIMATION, gameObject.name, TransitionType.SCALE, 20, 10)};
 		signOutVisible = new List<TransitionData>{new TransitionData(profilePicTargetlocalPosition, stateObjects[2].transform, stateObjects[2].transform.GetInstanceID(), TransitionTurnBackType.NONE, gameObject.name, TransitionType.POSITION, 20, 10), new TransitionData(signOutTargetlocalPosition, stateObjects[1].transform, stateObjects[1].transform.GetInstanceID(), TransitionTurnBackType.NONE, gameObject.name, TransitionType.POSITION, 20, 10)};
@@ -60,6 +65,8 @@ public class TwitterSignButton : MonoBehaviour {
 	}
 
 	IEnumerator setStateWithAnimation(bool signedIn) {
+		// a change that comes while another animates waits for it
+		while (changingState) yield return null;
 		if (stateObjects.Count == 3 && !changingState) {
 			changingState = true;
 			if (signedIn) {

@@ -55,8 +55,8 @@ public class UIParticleEmitter : MonoBehaviour
 				}
 				setParticleProperties (particles [gameObject.GetInstanceID ()], directionToUse);
 				gameObject.SetActive (true);
-				effectiveEmissionRate = ((effectiveEmissionRate * (activeFrameCount - 1)) + count) / activeFrameCount;
 			}
+			effectiveEmissionRate = ((effectiveEmissionRate * (activeFrameCount - 1)) + count) / activeFrameCount;
 		}
 	}
 

@@ -25,6 +25,7 @@ public class WatchAdButton : MonoBehaviour {
 
 	private void handleOnAdFailed(AdManager.AdNetwork network) {
 		AndroidBackButtonListener.active = true;
+		subscribed = false;
 		AdManager.onAdCompleted -= handleOnAdCompleted;
 		AdManager.onAdFailed -= handleOnAdFailed;
 	}

@@ -33,7 +33,14 @@ public class TouchTaskHandler : MonoBehaviour {
         TouchDataInterpreter.OnTouchComplete += OnReceiveTouch;
         TouchDataInterpreter.OnTouchMoved += OnMovedTouch;
 
-        TouchDataInterpreter.OnTouchCancelled += (CustomTouch touch) => { if (null != SwipeCancelled) { SwipeCancelled(); } };
+        pf = (CustomTouch touch) => { if (null != SwipeCancelled) { SwipeCancelled(); } };
+        TouchDataInterpreter.OnTouchCancelled += pf;
+    }
+
+    void OnDestroy() {
+        TouchDataInterpreter.OnTouchComplete -= OnReceiveTouch;
+        TouchDataInterpreter.OnTouchMoved -= OnMovedTouch;
+        TouchDataInterpreter.OnTouchCancelled -= pf;
     }
 
     private void OnMovedTouch(CustomTouch touch) {
@@ -66,7 +73,8 @@ public class TouchTaskHandler : MonoBehaviour {
     }
 
     private void OnReceiveTouch(CustomTouch touch) {
-		int id = 1;
+		object hit = getContactGameObjectName(touch.getInitialPosition());
+		int id = hit == null ? 0 : (int)hit;
 
 		if (touch.getTouchType() == TouchType.Tap) {
 			if (null != OnTap) {

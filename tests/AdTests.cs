@@ -43,6 +43,15 @@ public class AdTests : GameTest
 	public void aVideoOpensThePremiumDailyAndTheNextPremiumLevelFromTheWinScreen()
 	{
 		Run("tap English");
+		// a player past the tutorial with the stars of level 5, the level before the first premium one
+		DataStore.instance.giveItem(DataKey.STARS_CURRENCY_ID, 6);
+		startPastTheTutorial();
+		winLevelFive();
+		Run("tap NextPremiumButton");
+		Assert.Contains("popups: DailyPremiumPopUp, GameWinPopUp", Run("show"));
+		// the video is not watched and the win screen is left: a later video opens today's premium daily
+		Run("back");
+		Run("tap QuitToMenuButton");
 		Run("tap PlayButton");
 		Run("tap DailyPackButton");
 		waitForDailyLevels();
@@ -54,9 +63,19 @@ public class AdTests : GameTest
 		Assert.Contains("popups: LevelInfoPopUp", daily);
 		Assert.Equal("DAILY_3", GenericLevel.getCurrentLevelID());
 
-		// a player past the tutorial with the stars of level 5, the level before the first premium one
-		DataStore.instance.giveItem(DataKey.STARS_CURRENCY_ID, 6);
-		startPastTheTutorial();
+		Start();
+		winLevelFive();
+		Run("tap NextPremiumButton");
+		Run("tap WatchAdButton");
+		Run("wait 3");
+		string premium = Run("show");
+		Assert.Contains("popups: LevelInfoPopUp", premium);
+		Assert.Contains("LevelInfoPopUp/Level = 6", premium);
+		Assert.Equal("FREE_6", GenericLevel.getCurrentLevelID());
+	}
+
+	void winLevelFive()
+	{
 		Run("tap PlayButton");
 		Run("tap StandardPackButton");
 		Run("tap Level5");
@@ -68,13 +87,5 @@ public class AdTests : GameTest
 		Run("swipe right");
 		Run("wait 3");
 		Assert.Contains("popups: GameWinPopUp", Run("show"));
-		Run("tap NextPremiumButton");
-		Assert.Contains("popups: DailyPremiumPopUp, GameWinPopUp", Run("show"));
-		Run("tap WatchAdButton");
-		Run("wait 3");
-		string premium = Run("show");
-		Assert.Contains("popups: LevelInfoPopUp", premium);
-		Assert.Contains("LevelInfoPopUp/Level = 6", premium);
-		Assert.Equal("FREE_6", GenericLevel.getCurrentLevelID());
 	}
 }

@@ -81,12 +81,12 @@ public class PlayGamesTests : GameTest
 	public void conflictingSlotsMergeAndLevelMapsTakeTheFullerSideOrTheBestOfEach()
 	{
 		var local = new Dictionary<string, object> {
-			{ "ratio", 0.5 }, { "odd", 1L }, { "points", 40L }, { "premium", false }, { "onlyLocal", 1L },
+			{ "ratio", 0.5 }, { "odd", 1L }, { "todayLevel", "local" }, { "points", 40L }, { "premium", false }, { "onlyLocal", 1L },
 			{ "Level_FREE_1", new Dictionary<string, object>() },
 			{ "Level_FREE_2", new Dictionary<string, object> { { "maxStarsEarnt", 1L } } },
 			{ "Level_FREE_3", new Dictionary<string, object> { { "maxStarsEarnt", 2L }, { "maxPointsEarnt", 90L } } } };
 		var cloud = new Dictionary<string, object> {
-			{ "ratio", 0.75 }, { "odd", true }, { "points", 70L }, { "premium", true }, { "onlyCloud", 2L },
+			{ "ratio", 0.75 }, { "odd", true }, { "todayLevel", "cloud" }, { "points", 70L }, { "premium", true }, { "onlyCloud", 2L },
 			{ "Level_FREE_1", new Dictionary<string, object> { { "maxStarsEarnt", 3L } } },
 			{ "Level_FREE_2", new Dictionary<string, object>() },
 			{ "Level_FREE_3", new Dictionary<string, object> { { "maxStarsEarnt", 1L }, { "replayedCount", 4L } } } };
@@ -97,6 +97,8 @@ public class PlayGamesTests : GameTest
 		Assert.Equal(true, merged["premium"]);
 		Assert.Equal(1L, merged["onlyLocal"]);
 		Assert.Equal(2L, merged["onlyCloud"]);
+		// a string on both sides keeps this device's
+		Assert.Equal("local", merged["todayLevel"]);
 		Assert.Equal(3L, ((IDictionary)merged["Level_FREE_1"])["maxStarsEarnt"]);
 		Assert.Equal(1L, ((IDictionary)merged["Level_FREE_2"])["maxStarsEarnt"]);
 		var level3 = (IDictionary)merged["Level_FREE_3"];

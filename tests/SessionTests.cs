@@ -101,13 +101,28 @@ public class SessionTests : GameTest
 		Run("wait 2");
 
 		// each step takes its own direction only, shown by the swipe hand
-		foreach (var step in new[] { "up left 4", "down up 5", "right left 10", "left right 5" })
+		foreach (var step in new[] { "up left 4", "down up 5", "right left 10", "left right 10" })
 		{
 			string[] part = step.Split(' ');
 			Assert.Contains("Game/Swipe/Hand = white " + part[0], Run("show"));
 			Run("swipe " + part[1]);
-			Run("swipe " + part[0]);
+			if (part[0] != "left")
+				Run("swipe " + part[0]);
 			Assert.Equal(part[2], value(Run("show"), "Game/CenterNumber/Number"));
+			Run("wait 1");
+		}
+		// the time runs out in the last step: the retried level guides through the four steps again
+		Assert.Contains("popups: GameLostPopUp", Run("wait 500") + Run("show"));
+		Run("tap MenuRetryButton");
+		Run("wait 5");
+		Run("tap ReturnButton");
+		Run("wait 2");
+		foreach (var step in new[] { "up 4", "down 5", "right 10", "left 5" })
+		{
+			string[] part = step.Split(' ');
+			Assert.Contains("Game/Swipe/Hand = white " + part[0], Run("show"));
+			Run("swipe " + part[0]);
+			Assert.Equal(part[1], value(Run("show"), "Game/CenterNumber/Number"));
 			Run("wait 1");
 		}
 		string play = Run("wait 2") + Run("show");

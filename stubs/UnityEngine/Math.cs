@@ -68,6 +68,12 @@ namespace UnityEngine {
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
+		// Degrees between the two rotations.
+		public static float Angle(Quaternion a, Quaternion b) {
+			double dot = Math.Min(1, Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w));
+			return (float)(2 * Math.Acos(dot) * 180 / Math.PI);
+		}
+
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t) {
 			t = Mathf.Clamp01(t);
 			if (a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w < 0) b = new Quaternion(-b.x, -b.y, -b.z, -b.w);

@@ -28,6 +28,11 @@ namespace UnityEngine {
 		public void Stop() { isPlaying = false; }
 	}
 
+	// The audio clock, in seconds: the simulated time.
+	public static class AudioSettings {
+		public static double dspTime { get { return Engine.time; } }
+	}
+
 	public static class AudioListener {
 		public static float volume = 1;
 	}

@@ -38,6 +38,7 @@ namespace UnityEngine {
 	public class Rigidbody2D : Component {
 		public float gravityScale = 1;
 		public float rotation;
+		public float angularVelocity;
 		public Vector2 velocity;
 
 		// A mass of 1: an impulse adds to the velocity.
