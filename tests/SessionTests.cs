@@ -101,17 +101,20 @@ public class SessionTests : GameTest
 		Run("wait 2");
 
 		// each step takes its own direction only, shown by the swipe hand
-		foreach (var step in new[] { "up left 4", "down up 5", "right left 10", "left right 10" })
+		foreach (var step in new[] { "up left 4", "down up 5", "right left 10" })
 		{
 			string[] part = step.Split(' ');
 			Assert.Contains("Game/Swipe/Hand = white " + part[0], Run("show"));
 			Run("swipe " + part[1]);
-			if (part[0] != "left")
-				Run("swipe " + part[0]);
+			Run("swipe " + part[0]);
 			Assert.Equal(part[2], value(Run("show"), "Game/CenterNumber/Number"));
 			Run("wait 1");
 		}
-		// the time runs out in the last step: the retried level guides through the four steps again
+		// the last step does not take the other direction either, and then the time runs out:
+		// the retried level guides through the four steps again
+		Assert.Contains("Game/Swipe/Hand = white left", Run("show"));
+		Run("swipe right");
+		Assert.Equal("10", value(Run("show"), "Game/CenterNumber/Number"));
 		Assert.Contains("popups: GameLostPopUp", Run("wait 500") + Run("show"));
 		Run("tap MenuRetryButton");
 		Run("wait 5");
