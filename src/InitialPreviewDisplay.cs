@@ -22,6 +22,6 @@ public class InitialPreviewDisplay : MonoBehaviour {
 	}
 
 	private void refreshRenderer() {
-		(initialText as Text).text = currentNumber.ToString();
+		initialText.text = currentNumber.ToString();
 	}
 }

@@ -21,6 +21,6 @@ public class LevelPreviewDisplay : MonoBehaviour {
 	}
 
 	private void refreshRenderer() {
-		(levelText as Text).text = levelNumber.ToString();
+		levelText.text = levelNumber.ToString();
 	}
 }

@@ -52,7 +52,7 @@ public class NumberTarget : MonoBehaviour
 	{
 		string s = LanguageManager.Instance.GetTextValue(Helpers.formatKey("multiple_of_number"));
 		string labelText = s.Replace("{number}", divisor.ToString());
-		float wordLength = (float)(12 * originalSize) / (float)(s.Length - 8);
+		float wordLength = 12 * originalSize / (float)(s.Length - 8);
 		if(wordLength > originalSize * 1.01f)
 		{
 			wordLength = originalSize * 1.01f;
