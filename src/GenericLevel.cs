@@ -364,9 +364,7 @@ public class GenericLevel {
     /// </summary>
     public static int getLevelNumber(string levelID) {
         try {
-            int levelNumber = int.Parse(levelID.Split('_')[1]);
-
-            return levelNumber;
+            return int.Parse(levelID.Split('_')[1]);
         } catch (FormatException) {
             Debug.Log("Invalid levelID format levelID: " + levelID);
             return -1;

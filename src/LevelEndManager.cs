@@ -155,8 +155,7 @@ public class LevelEndManager : MonoBehaviour
 
         if (readyToAnimateDisplay != null)
         {
-            string originalString = randomizedWinMessage(stars);
-            readyToAnimateDisplay(originalString);
+            readyToAnimateDisplay(randomizedWinMessage(stars));
         }
 
         yield return new WaitForSeconds(Time.deltaTime*60);
