@@ -81,12 +81,12 @@ public class AStarPathFinder
             }
             openSet.Remove(current);
             closedSet[current] = true;
-            foreach (LevelTaskData level in currentLevel.taskData.Values)
+            foreach (LevelTaskData operation in currentLevel.taskData.Values)
             {
                 long neighbour;
                 try
                 {
-                    neighbour = level.getTask().Invoke(current);
+                    neighbour = operation.getTask().Invoke(current);
                 }
                 catch (UnityException exception)
                 {
