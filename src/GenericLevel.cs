@@ -29,7 +29,7 @@ public class GenericLevel {
     /// Furthest unlocked level per type. PREMIUM is always folded into FREE here. Each entry starts
     /// at index 0 of its type.
     /// </summary>
-    private static Dictionary<LevelType, string> levelTypeLastPlayedLevel;
+    private static Dictionary<LevelType, string> levelTypeLastUnlockedLevel;
 
     private static readonly string replayedCountKey = "replayedCount";
     private static readonly string maxStarsEarntKey = "maxStarsEarnt";
@@ -108,7 +108,7 @@ public class GenericLevel {
     }
 
     private void initializeCounters() {
-        if (levelTypeCounter == null || levelTypeLastPlayedLevel == null) {
+        if (levelTypeCounter == null || levelTypeLastUnlockedLevel == null) {
             Array levelTypes = Enum.GetValues(typeof(LevelType));
 
             levelTypeCounter = new Dictionary<LevelType, int>(levelTypes.Length);
@@ -117,10 +117,10 @@ public class GenericLevel {
                 levelTypeCounter[levelType] = 0;
             }
 
-            levelTypeLastPlayedLevel = new Dictionary<LevelType, string>(levelTypes.Length);
+            levelTypeLastUnlockedLevel = new Dictionary<LevelType, string>(levelTypes.Length);
 
             foreach (LevelType levelType in levelTypes) {
-                levelTypeLastPlayedLevel[levelType] = levelType + "_" + 0;
+                levelTypeLastUnlockedLevel[levelType] = levelType + "_" + 0;
             }
         }
     }
@@ -148,13 +148,13 @@ public class GenericLevel {
 
         // Moves forward only to an unplayed level beyond the current last-unlocked one whose
         // predecessor has been played at least once, or that has no predecessor.
-        if (getReplayCount() == 0 && getLevelNumber(levelID) > getLevelNumber(levelTypeLastPlayedLevel[type])) {
+        if (getReplayCount() == 0 && getLevelNumber(levelID) > getLevelNumber(levelTypeLastUnlockedLevel[type])) {
             if (previousLevel == null || previousLevel.getReplayCount() != 0) {
-                levelTypeLastPlayedLevel[type] = levelID;
+                levelTypeLastUnlockedLevel[type] = levelID;
                 if (!type.Equals(LevelType.SOCIAL)) {
                     // Nine levels per page: level 20 lands on page 20 / 9 = 2. SOCIAL levels skip
                     // the page update.
-                    MainCamera.levelPackProps[MainCamera.levelTypeScreen[type]].currentScreenId = getLevelNumber(levelTypeLastPlayedLevel[type]) / 9;
+                    MainCamera.levelPackProps[MainCamera.levelTypeScreen[type]].currentScreenId = getLevelNumber(levelTypeLastUnlockedLevel[type]) / 9;
                     MainCamera.refreshLevelPagePosition(type);
                 }
             }
@@ -338,11 +338,11 @@ public class GenericLevel {
                     if (type.Equals(LevelType.PREMIUM))
                         type = LevelType.FREE;
 
-                    if (level.getReplayCount() == 0 && getLevelNumber(levelID) > getLevelNumber(levelTypeLastPlayedLevel[type])) {
+                    if (level.getReplayCount() == 0 && getLevelNumber(levelID) > getLevelNumber(levelTypeLastUnlockedLevel[type])) {
                         if (level.previousLevel == null || level.previousLevel.getReplayCount() != 0) {
-                            levelTypeLastPlayedLevel[type] = levelID;
+                            levelTypeLastUnlockedLevel[type] = levelID;
                             if (!type.Equals(LevelType.SOCIAL)) {
-                                MainCamera.levelPackProps[MainCamera.levelTypeScreen[type]].currentScreenId = getLevelNumber(levelTypeLastPlayedLevel[type]) / 9;
+                                MainCamera.levelPackProps[MainCamera.levelTypeScreen[type]].currentScreenId = getLevelNumber(levelTypeLastUnlockedLevel[type]) / 9;
                                 MainCamera.refreshLevelPagePosition(type);
                             }
                         }
@@ -405,7 +405,7 @@ public class GenericLevel {
     public static string getLastUnlockedLevelID(LevelType type) {
         if (type.Equals(LevelType.PREMIUM))
             type = LevelType.FREE;
-        return levelTypeLastPlayedLevel[type];
+        return levelTypeLastUnlockedLevel[type];
     }
 
     /// <summary>
