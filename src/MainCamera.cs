@@ -432,7 +432,7 @@ public class MainCamera : MonoBehaviour
     {
         float val = transform.localPosition.x + 6.42603f;
         int page = (int)((val / offsetToMove) + 0.5f);
-        levelPackProps[screen].currentScreenId = (int)page; 
+        levelPackProps[screen].currentScreenId = page; 
     }
 
     private void handleLeftLiveSwipe(Vector2 velocity, Vector2 initialPosition, Vector2 currentPosition)

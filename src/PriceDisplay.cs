@@ -41,7 +41,7 @@ public class PriceDisplay : MonoBehaviour
 	{
 		if (price.Length != 0)
 		{
-			float newSize = ((float)originalLength * originalSize) / (float)price.Length;
+			float newSize = (originalLength * originalSize) / price.Length;
 			float minSize = originalSize * 2 / 3;
 			if (newSize < minSize)
 				newSize = minSize;
