@@ -8,6 +8,6 @@ public class MenuRetryButton : MonoBehaviour {
     public void onClick() {
         PopUpRenderer.instance.destroyPopUp(transform.parent.name, false, false);
         GameStateBroadcaster.invokeGameStartedTrigger();
-        GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), 2, true);
+        GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), (int)GAConstants.NavigationType.RETRY, true);
     }
 }

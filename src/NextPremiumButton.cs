@@ -64,7 +64,7 @@ public class NextPremiumButton : MonoBehaviour {
      * Report to GA the past levels replayCount
      * */
     private void reportToGA() {
-        GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), 1, true);
+        GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), (int)GAConstants.NavigationType.NEXT, true);
     }
 
     private void loadLevel() {

@@ -26,7 +26,7 @@ public class PreviousButton : MonoBehaviour {
 	}
 
 	private void reportToGA() {
-		GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), 3, true);
+		GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), (int)GAConstants.NavigationType.PREVIOUS, true);
 	}
 
 	private void loadLevel() {

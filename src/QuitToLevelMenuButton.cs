@@ -7,7 +7,7 @@ public class QuitToLevelMenuButton : MonoBehaviour {
 	public void onClick() {
 		if (transform.parent.name.StartsWith(Constants.gameWin) || transform.parent.name.StartsWith(Constants.gameLose)) {
 			GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, 
-			                                    GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), 4, true);
+			                                    GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), (int)GAConstants.NavigationType.QUITTOLEVELSELECT, true);
 		}
 		if (destroyPopUp)
 		{

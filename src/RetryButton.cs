@@ -6,6 +6,6 @@ public class RetryButton : MonoBehaviour {
 			GameStateBroadcaster.invokeGameStartedTrigger();
 		}
 		GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, 
-		                                    GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), 2, true);
+		                                    GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), (int)GAConstants.NavigationType.RETRY, true);
 	}
 }
