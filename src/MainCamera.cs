@@ -416,7 +416,7 @@ public class MainCamera : MonoBehaviour
     {
         if (transform.localPosition.x > -7.1f)
         {
-            if (transform.localPosition.x < (levelPackProps[screen].upperBound - 1) * 6.2f + 0.5f)
+            if (transform.localPosition.x < (levelPackProps[screen].upperBound - 1) * offsetToMove + 0.5f)
             {
                 float swipeFraction = (initialPosition.x - currentPosition.x) / Screen.width;
                 transform.localPosition = new Vector3(transform.localPosition.x + swipeFraction * 4.0f,
@@ -439,7 +439,7 @@ public class MainCamera : MonoBehaviour
     {
         if (transform.localPosition.x > -7.1f)
         {
-            if (transform.localPosition.x < (levelPackProps[screen].upperBound - 1) * 6.2f + 0.5f)
+            if (transform.localPosition.x < (levelPackProps[screen].upperBound - 1) * offsetToMove + 0.5f)
             {
                 float swipeFraction = (initialPosition.x - currentPosition.x) / Screen.width;
                 transform.localPosition = new Vector3(transform.localPosition.x + swipeFraction * 4.0f,
