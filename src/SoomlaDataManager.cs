@@ -58,12 +58,11 @@ public class SoomlaDataManager : DataManager {
 	public override string loadStringData(string key, bool addMap = true) {
 		string value = KeyValueStorage.GetValue(key);
 
-		string retValue = value;
 		if (addMap) {
-			addDataToMap(key, retValue);
+			addDataToMap(key, value);
 		}
 
-		return retValue;
+		return value;
 	}
 
 	public override bool loadBoolData(string key) {
