@@ -75,13 +75,13 @@ public class NextButton : MonoBehaviour {
             transform.parent.parent.parent.parent.localScale = Vector3.one;
             PopUpRenderer.instance.destroyPopUp(transform.parent.parent.name, false, false);
             PopUpRenderer.instance.renderPopUp(Constants.levelInfo, false, true, false);
-            GenericLevel lvl2 = GenericLevel.getLevel(levelID);
-            LevelType lvlType2 = lvl2.getLevelType();
-            int lvlNum2 = lvl2.getLevelNumber();
+            GenericLevel level = GenericLevel.getLevel(levelID);
+            LevelType levelType = level.getLevelType();
+            int levelNumber = level.getLevelNumber();
             if (!DataStore.instance.getNonConsItem(DataKey.PREMIUM_LICENSE_NONCONS_PRODUCT_ID))
             {
-                if ((lvlType2.Equals(LevelType.DAILY) && (lvlNum2 == 0 || lvlNum2 == 2))
-                    || (lvlType2.Equals(LevelType.FREE) && lvlNum2 > 35 && (lvlNum2 % 4) == 0))
+                if ((levelType.Equals(LevelType.DAILY) && (levelNumber == 0 || levelNumber == 2))
+                    || (levelType.Equals(LevelType.FREE) && levelNumber > 35 && (levelNumber % 4) == 0))
                 {
                     AdManager.instance.showAd(AdManager.AdType.Interstitial);
                 }

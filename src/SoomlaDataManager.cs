@@ -160,8 +160,8 @@ public class SoomlaDataManager : DataManager {
 		try {
 			string value = KeyValueStorage.GetValue(key);
 			
-			IDictionary list = Json.Deserialize(value) as IDictionary;
-			IDictionary retValue = (list == null) ? (IDictionary)new Dictionary<string, long>() : list;
+			IDictionary map = Json.Deserialize(value) as IDictionary;
+			IDictionary retValue = (map == null) ? (IDictionary)new Dictionary<string, long>() : map;
 			addDataToMap(key, retValue);
 			
 			return retValue;
