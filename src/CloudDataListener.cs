@@ -47,19 +47,17 @@ public class CloudDataListener  {
     }
     public static IDictionary decideDataToUse(IDictionary cloudData, IDictionary localData)
     {
-        IDictionary result = null;
-        result = localData;
         if (cloudData == null || cloudData.Count == 0)
         {
             //no cloud data available use local data
-            return result;
+            return localData;
         }
-        else if (result == null || result.Count == 0)
+        else if (localData == null || localData.Count == 0)
         {
             //only cloud data is available 
             return cloudData;
         }
-        return mergeData(result,cloudData);
+        return mergeData(localData,cloudData);
     }
    
 
