@@ -111,7 +111,7 @@ public class TwitterManager : MonoBehaviour
         }
     }
 
-    void OnAuthFailed(Provider provider, string payload, bool autoLogin, string message) 
+    void OnAuthFailed(Provider provider, string message, bool autoLogin, string payload) 
     {
         if (provider == Provider.TWITTER) 
         {
