@@ -14,7 +14,7 @@ public class ConfirmShareButton : MonoBehaviour {
         if (FBManager.instance.signedIn)
         {
 			FBManager.instance.postPromotion();
-			GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), 6, true);
+			GoogleAnalytics.Client.SendEventHit(GAConstants.categoryLevel, GAConstants.eventLevelEndAction, GAConstants.labelLevelPrefix + GenericLevel.getCurrentLevelID(), (int)GAConstants.NavigationType.SHARE, true);
         }
         PopUpRenderer.instance.destroyPopUp(transform.parent.name, true, false);
     }
