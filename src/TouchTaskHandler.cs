@@ -25,7 +25,7 @@ public class TouchTaskHandler : MonoBehaviour {
 
 	public LayerMask currentMask;
 
-    static TouchDataInterpreter.TouchEvent pf;
+    static TouchDataInterpreter.TouchEvent touchCancelledHandler;
 
     // Use this for initialization
     void Start() {
@@ -33,14 +33,14 @@ public class TouchTaskHandler : MonoBehaviour {
         TouchDataInterpreter.OnTouchComplete += OnReceiveTouch;
         TouchDataInterpreter.OnTouchMoved += OnMovedTouch;
 
-        pf = (CustomTouch touch) => { if (null != SwipeCancelled) { SwipeCancelled(); } };
-        TouchDataInterpreter.OnTouchCancelled += pf;
+        touchCancelledHandler = (CustomTouch touch) => { if (null != SwipeCancelled) { SwipeCancelled(); } };
+        TouchDataInterpreter.OnTouchCancelled += touchCancelledHandler;
     }
 
     void OnDestroy() {
         TouchDataInterpreter.OnTouchComplete -= OnReceiveTouch;
         TouchDataInterpreter.OnTouchMoved -= OnMovedTouch;
-        TouchDataInterpreter.OnTouchCancelled -= pf;
+        TouchDataInterpreter.OnTouchCancelled -= touchCancelledHandler;
     }
 
     private void OnMovedTouch(CustomTouch touch) {
@@ -73,7 +73,7 @@ public class TouchTaskHandler : MonoBehaviour {
     }
 
     private void OnReceiveTouch(CustomTouch touch) {
-		object hit = getContactGameObjectName(touch.getInitialPosition());
+		object hit = getContactGameObjectID(touch.getInitialPosition());
 		int id = hit == null ? 0 : (int)hit;
 
 		if (touch.getTouchType() == TouchType.Tap) {
@@ -113,7 +113,7 @@ public class TouchTaskHandler : MonoBehaviour {
         }
     }
 
-    private object getContactGameObjectName(Vector2 touchPosition) {
+    private object getContactGameObjectID(Vector2 touchPosition) {
 
         Camera.main.orthographic = true;
         Vector3 testPoint = Camera.main.ScreenToWorldPoint(new Vector3(touchPosition.x, touchPosition.y, Camera.main.nearClipPlane));
