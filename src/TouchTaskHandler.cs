@@ -83,27 +83,25 @@ public class TouchTaskHandler : MonoBehaviour {
             }
 		} else if (touch.getTouchType() == TouchType.Swipe) {
 
-            object gameObjectID = id;
-			int finalID = gameObjectID == null ? 0 : (int)gameObjectID;
             switch (touch.getTouchDirection()) {
                 case TouchDirection.Up:
                     if (null != UpSwipe) {
-                        UpSwipe(finalID, touch.getTouchVelocity(), touch.getInitialPosition());
+                        UpSwipe(id, touch.getTouchVelocity(), touch.getInitialPosition());
                     }
                     break;
                 case TouchDirection.Down:
                     if (null != DownSwipe) {
-                        DownSwipe(finalID, touch.getTouchVelocity(), touch.getInitialPosition());
+                        DownSwipe(id, touch.getTouchVelocity(), touch.getInitialPosition());
                     }
                     break;
                 case TouchDirection.Left:
                     if (null != LeftSwipe) {
-                        LeftSwipe(finalID, touch.getTouchVelocity(), touch.getInitialPosition());
+                        LeftSwipe(id, touch.getTouchVelocity(), touch.getInitialPosition());
                     }
                     break;
                 case TouchDirection.Right:
                     if (null != RightSwipe) {
-                        RightSwipe(finalID, touch.getTouchVelocity(), touch.getInitialPosition());
+                        RightSwipe(id, touch.getTouchVelocity(), touch.getInitialPosition());
                     }
                     break;
                 case TouchDirection.None:
