@@ -41,7 +41,7 @@ public class ObjectPooler : MonoBehaviour {
                 UnityEngine.Object resource = loadResource(serializableGO.name);
 
                 //Create One GameObject, that is needed at all time if the GameObject is for use all the time
-                GameObject go1 = getGameObject(serializableGO.name, resource);
+                GameObject firstObject = getGameObject(serializableGO.name, resource);
 
                 //Create Pool to store individual copies of the loaded resources
                 Stack<GameObject> stack = new Stack<GameObject>(serializableGO.numberOfInstances);
@@ -53,25 +53,24 @@ public class ObjectPooler : MonoBehaviour {
 
                 //If its always active (i.e. the object is for use all times), add it to the active pool
                 if (serializableGO.timeToDeactivate != 0f) {
-                    activeStack[go1.GetInstanceID()] = go1;
-                    go1.SetActive(true);
+                    activeStack[firstObject.GetInstanceID()] = firstObject;
+                    firstObject.SetActive(true);
                 }
                 else {//Else add it directly to the InActive queue
-                    go1.SetActive(false);
-                    stack.Push(go1);
+                    firstObject.SetActive(false);
+                    stack.Push(firstObject);
                 }
 
-                int index = serializableGO.numberOfInstances;
                 //store the rest of the object in the InActive queue after instantiating from resource
-                for (int j = 0; j < index - 1; j++) {
-                    GameObject go2 = getGameObject(serializableGO.name, resource);
+                for (int j = 0; j < serializableGO.numberOfInstances - 1; j++) {
+                    GameObject extraObject = getGameObject(serializableGO.name, resource);
                     if (serializableGO.timeToDeactivate != 0f) {
-                        activeStack[go2.GetInstanceID()] = go2;
-                        go2.SetActive(true);
+                        activeStack[extraObject.GetInstanceID()] = extraObject;
+                        extraObject.SetActive(true);
                     }
                     else {
-                        go2.SetActive(false);
-                        nameVsInActiveGameObjectMap[serializableGO.name].Push(go2);
+                        extraObject.SetActive(false);
+                        nameVsInActiveGameObjectMap[serializableGO.name].Push(extraObject);
                     }
                 }
             }
@@ -158,18 +157,18 @@ public class ObjectPooler : MonoBehaviour {
                     return;
                 }
 
-                GameObject gameObject = nameVsActiveGameObjectMap[gameObjectName][instanceID];
-                gameObject.transform.SetParent(null);
+                GameObject pooledObject = nameVsActiveGameObjectMap[gameObjectName][instanceID];
+                pooledObject.transform.SetParent(null);
 
-                Rigidbody rd = gameObject.GetComponent(typeof(Rigidbody)) as Rigidbody;
+                Rigidbody rd = pooledObject.GetComponent(typeof(Rigidbody)) as Rigidbody;
                 if (rd != null && !rd.isKinematic)
                 {
                     rd.velocity = new Vector3(0, 0, 0);
                 }
-                gameObject.SetActive(false);
+                pooledObject.SetActive(false);
 
                 nameVsActiveGameObjectMap[gameObjectName].Remove(instanceID);
-                nameVsInActiveGameObjectMap[gameObjectName].Push(gameObject);
+                nameVsInActiveGameObjectMap[gameObjectName].Push(pooledObject);
 
             }
             catch (KeyNotFoundException) {

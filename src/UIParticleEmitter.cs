@@ -42,19 +42,19 @@ public class UIParticleEmitter : MonoBehaviour
 			activeFrameCount++;
 			int count = (int)(emissionRate - effectiveEmissionRate + 0.5f);	//0.5 is because of C# conversion error
 			for (int i = 0; i < count + 1; i++) {
-				GameObject gameObject = ObjectPooler.instance.requestGameObject (particlePrefabName, false);
-				gameObject.transform.position = transform.position;
-				gameObject.transform.SetParent (transform);
-				if (!particles.ContainsKey (gameObject.GetInstanceID ())) {
-					particles [gameObject.GetInstanceID ()] = gameObject.GetComponent(typeof(Particle)) as Particle;
+				GameObject particleObject = ObjectPooler.instance.requestGameObject (particlePrefabName, false);
+				particleObject.transform.position = transform.position;
+				particleObject.transform.SetParent (transform);
+				if (!particles.ContainsKey (particleObject.GetInstanceID ())) {
+					particles [particleObject.GetInstanceID ()] = particleObject.GetComponent(typeof(Particle)) as Particle;
 				}
-				particles [gameObject.GetInstanceID ()].parentEmitter = this;
+				particles [particleObject.GetInstanceID ()].parentEmitter = this;
 				Vector2 directionToUse = direction;
 				if (randomDirection) {
 					directionToUse = new Vector2 (Random.Range (-1.5f, 1.5f), Random.Range (-1.5f, 1.5f));
 				}
-				setParticleProperties (particles [gameObject.GetInstanceID ()], directionToUse);
-				gameObject.SetActive (true);
+				setParticleProperties (particles [particleObject.GetInstanceID ()], directionToUse);
+				particleObject.SetActive (true);
 			}
 			effectiveEmissionRate = ((effectiveEmissionRate * (activeFrameCount - 1)) + count) / activeFrameCount;
 		}
