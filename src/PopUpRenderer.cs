@@ -13,7 +13,7 @@ public class PopUpRenderer : MonoBehaviour {
     private bool isDestroying; 
     private List<TransitionData> transitionDataIntermediate;
     private List<TransitionData> transitionData;
-    private List<TransitionData> transitionData2;
+    private List<TransitionData> transitionDataPopUp;
     private List<TransitionData> transitionDataDestroy;
     private Vector3 intermediateSize = new Vector3(1.3f, 1.3f, 1);
     // Use this for initialization
@@ -31,7 +31,7 @@ public class PopUpRenderer : MonoBehaviour {
                     new TransitionData(Vector3.one, this.transform, this.transform.GetInstanceID(),
                                     TransitionTurnBackType.NONE, "popUp2", TransitionType.SCALE, 20.0f, 10, TransitionCurve.Smooth)
                 };
-            transitionData2 = new List<TransitionData>(1) {
+            transitionDataPopUp = new List<TransitionData>(1) {
                     new TransitionData(Vector3.one, this.transform, this.transform.GetInstanceID(), TransitionTurnBackType.NONE,
                                                                      "popUp3",TransitionType.SCALE, 20.0f, 10, TransitionCurve.Smooth)
                 };
@@ -109,9 +109,9 @@ public class PopUpRenderer : MonoBehaviour {
         if (popUp != null)
         {
             if (withAnimation){
-                transitionData2[0].actionObject = popUp.transform;
-                transitionData2[0].actionObjectId = popUp.transform.GetInstanceID();
-                yield return StartCoroutine(TransitionHelper.instance.doAnimations(transitionData2));
+                transitionDataPopUp[0].actionObject = popUp.transform;
+                transitionDataPopUp[0].actionObjectId = popUp.transform.GetInstanceID();
+                yield return StartCoroutine(TransitionHelper.instance.doAnimations(transitionDataPopUp));
             }
             else{
                 popUp.transform.localScale = Vector3.one;

@@ -205,9 +205,9 @@ public class TransitionHelper : MonoBehaviour {
 			}
 			
 		}else if(turnBackType.Equals(TransitionTurnBackType.WITHANIMATION)){
-			IEnumerator transition2 = changeColors(originalColors,renderers, gameObjectName, instanceId, turnBackSpeed, curve);
-			storeAnimation(TransitionType.COLOR, instanceId, transition2);
-			yield return StartCoroutine(transition2);
+			IEnumerator turnBackTransition = changeColors(originalColors,renderers, gameObjectName, instanceId, turnBackSpeed, curve);
+			storeAnimation(TransitionType.COLOR, instanceId, turnBackTransition);
+			yield return StartCoroutine(turnBackTransition);
 			while(mutexDictionary[TransitionType.COLOR][gameObjectName]!=0){
 				yield return null;
 			}
@@ -316,9 +316,9 @@ public class TransitionHelper : MonoBehaviour {
 			if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHOUTANIMATION)){
 				transformObject.localScale = originalScale;
 			}else if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHANIMATION)){
-				IEnumerator transition2 = changeScale(originalScale, transformObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
-				storeAnimation(transitionData.type, transitionData.actionObjectId, transition2);
-				yield return StartCoroutine(transition2);
+				IEnumerator turnBackTransition = changeScale(originalScale, transformObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
+				storeAnimation(transitionData.type, transitionData.actionObjectId, turnBackTransition);
+				yield return StartCoroutine(turnBackTransition);
 			}
 		}else{
 			Debug.LogError("actionObject is not Transform for type"  + transitionData.type);
@@ -366,9 +366,9 @@ public class TransitionHelper : MonoBehaviour {
 			if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHOUTANIMATION)){
 				transformObject.localPosition = originallocalPosition;
 			}else if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHANIMATION)){
-				IEnumerator transition2 = changelocalPosition(originallocalPosition, transformObject, transitionData.mutexName, transitionData);
-				storeAnimation(transitionData.type, transitionData.actionObjectId, transition2);
-				yield return StartCoroutine(transition2);
+				IEnumerator turnBackTransition = changelocalPosition(originallocalPosition, transformObject, transitionData.mutexName, transitionData);
+				storeAnimation(transitionData.type, transitionData.actionObjectId, turnBackTransition);
+				yield return StartCoroutine(turnBackTransition);
 			}
 		}else{
 			Debug.LogError("actionObject is not Transform for type"  + transitionData.type);
@@ -413,9 +413,9 @@ public class TransitionHelper : MonoBehaviour {
 			if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHOUTANIMATION)){
 				transformObject.rotation = Quaternion.Euler(originalRotation);
 			}else if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHANIMATION)){
-				IEnumerator transition2 = changeRotation(originalRotation, transformObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
-				storeAnimation(transitionData.type, transitionData.actionObjectId, transition2);
-				yield return StartCoroutine(transition2);
+				IEnumerator turnBackTransition = changeRotation(originalRotation, transformObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
+				storeAnimation(transitionData.type, transitionData.actionObjectId, turnBackTransition);
+				yield return StartCoroutine(turnBackTransition);
 			}
 		}else{
 			Debug.LogError("actionObject is not Transform for type"  + transitionData.type);
@@ -469,9 +469,9 @@ public class TransitionHelper : MonoBehaviour {
 			if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHOUTANIMATION)){
 				textMeshObject.text = originalNumber.ToString();
 			}else if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHANIMATION)){
-				IEnumerator transition2 = changeCount(originalNumber, textMeshObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
-				storeAnimation(transitionData.type, transitionData.actionObjectId, transition2);
-				yield return StartCoroutine(transition2);
+				IEnumerator turnBackTransition = changeCount(originalNumber, textMeshObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
+				storeAnimation(transitionData.type, transitionData.actionObjectId, turnBackTransition);
+				yield return StartCoroutine(turnBackTransition);
 			}
 		}else if(transitionData.actionObject is Text){
 			Text textMeshObject = (Text)transitionData.actionObject;
@@ -491,9 +491,9 @@ public class TransitionHelper : MonoBehaviour {
 			if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHOUTANIMATION)){
 				textMeshObject.text = originalNumber.ToString();
 			}else if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHANIMATION)){
-				IEnumerator transition2 = changeCount(originalNumber, textMeshObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
-				storeAnimation(transitionData.type, transitionData.actionObjectId, transition2);
-				yield return StartCoroutine(transition2);
+				IEnumerator turnBackTransition = changeCount(originalNumber, textMeshObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
+				storeAnimation(transitionData.type, transitionData.actionObjectId, turnBackTransition);
+				yield return StartCoroutine(turnBackTransition);
 			}
 		}else{
 			Debug.LogError("actionObject is not textMesh for type"  + transitionData.type);
@@ -569,9 +569,9 @@ public class TransitionHelper : MonoBehaviour {
 			if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHOUTANIMATION)){
 				textMeshObject.text = originalString;
 			}else if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHANIMATION)){
-				IEnumerator transition2 = changeTextRead(originalString, textMeshObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
-				storeAnimation(transitionData.type, transitionData.actionObjectId, transition2);
-				yield return StartCoroutine(transition2);
+				IEnumerator turnBackTransition = changeTextRead(originalString, textMeshObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
+				storeAnimation(transitionData.type, transitionData.actionObjectId, turnBackTransition);
+				yield return StartCoroutine(turnBackTransition);
 			}
 		}else if(transitionData.actionObject is Text){
 			Text textMeshObject = (Text)transitionData.actionObject;
@@ -586,9 +586,9 @@ public class TransitionHelper : MonoBehaviour {
 			if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHOUTANIMATION)){
 				textMeshObject.text = originalString;
 			}else if(transitionData.turnBackType.Equals(TransitionTurnBackType.WITHANIMATION)){
-				IEnumerator transition2 = changeTextRead(originalString, textMeshObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
-				storeAnimation(transitionData.type, transitionData.actionObjectId, transition2);
-				yield return StartCoroutine(transition2);
+				IEnumerator turnBackTransition = changeTextRead(originalString, textMeshObject, transitionData.mutexName, transitionData.turnBackSpeed, transitionData.curve);
+				storeAnimation(transitionData.type, transitionData.actionObjectId, turnBackTransition);
+				yield return StartCoroutine(turnBackTransition);
 			}
 		}else{
 			Debug.LogError("actionObject is not textMesh " + transitionData.actionObject.GetType() + " for type " + transitionData.type);
