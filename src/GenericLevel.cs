@@ -39,7 +39,7 @@ public class GenericLevel {
     /// <summary>
     /// getCurrentLevel logs and returns null until setCurrentLevelID names a registered level.
     /// </summary>
-    private static string currentLevel = "-1";
+    private static string currentLevelID = "-1";
 
     private GenericLevel previousLevel;
     private GenericLevel nextLevel;
@@ -296,15 +296,15 @@ public class GenericLevel {
     }
 
     public static GenericLevel getCurrentLevel() {
-        if (currentLevel == null) {
-            Debug.LogError("Level not found " + currentLevel);
+        if (currentLevelID == null) {
+            Debug.LogError("Level not found " + currentLevelID);
             return null;
 
-        } else if (!levels.ContainsKey(currentLevel)) {
-            Debug.LogError("Level not found " + currentLevel);
+        } else if (!levels.ContainsKey(currentLevelID)) {
+            Debug.LogError("Level not found " + currentLevelID);
             return null;
         } else {
-            return levels[currentLevel];
+            return levels[currentLevelID];
         }
     }
 
@@ -392,11 +392,11 @@ public class GenericLevel {
     }
 
     public static string getCurrentLevelID() {
-        return currentLevel;
+        return currentLevelID;
     }
 
     public static void setCurrentLevelID(string levelID) {
-        currentLevel = levelID;
+        currentLevelID = levelID;
     }
 
     /// <summary>
